@@ -348,7 +348,7 @@ public class cells : MonoBehaviour
         if(selectedCells.length < 1) yield break;
 
         // Input stays blocked from here until the new items have spawned and settled.
-        control.ed = false;
+        control.enabled = false;
         
         // if near enough gems - activate all near gems
         if (ActivateSelectedGems())
@@ -374,7 +374,7 @@ public class cells : MonoBehaviour
         // wait a little
         yield return new WaitForSeconds(0.5f);
 
-        control.ed = true;
+        control.enabled = true;
 
         yield return null;
 

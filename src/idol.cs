@@ -76,14 +76,14 @@ public class idol : MonoBehaviour {
 		}
 		// Input is blocked for the whole replacement sequence and re-enabled after all gems are
 		// respawned.
-		control.ed = false;
+		control.enabled = false;
 		Reset();
 		UseFX();
 		StartCoroutine(EnableFXLight());
 		// The light fades in while gems spawn and fades out only after spawning ends.
 		yield return StartCoroutine(SpawnNewItems(scores.scores_bonus_id, currentenergy)); //spawn
 		StartCoroutine(DisableFXLight());
-		control.ed = true;
+		control.enabled = true;
 	}
 	
 	//FX

@@ -1,0 +1,74 @@
+// Stand-in for the engine's script runtime (UnityScript.Lang and Boo.Lang.Runtime), which ships
+// only with the engine: the dynamic Array, Extensions, UnityRuntimeServices and RuntimeServices.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityScript.Lang
+{
+	/// <summary>A list of any values; made from its items or from a System.Array.</summary>
+	public class Array : IEnumerable
+	{
+		readonly List<object> items = new List<object>();
+
+		public Array(params object[] values) { items.AddRange(values); }
+
+		public static implicit operator Array(System.Array values)
+		{
+			Array result = new Array();
+			foreach (object value in values) result.items.Add(value);
+			return result;
+		}
+
+		public int length { get { return items.Count; } }
+		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
+		public void Add(object value) { items.Add(value); }
+		public void Clear() { items.Clear(); }
+		public IEnumerator GetEnumerator() { return new Enumerator(this); }
+
+		internal sealed class Enumerator : IEnumerator
+		{
+			readonly Array array;
+			int index = -1;
+			public Enumerator(Array array) { this.array = array; }
+			public object Current { get { return array.items[index]; } }
+			public bool MoveNext() { return ++index < array.items.Count; }
+			public void Reset() { index = -1; }
+			internal void Set(object value) { array.items[index] = value; }
+		}
+	}
+
+	public static class Extensions
+	{
+		public static int get_length(System.Array array) { return array.Length; }
+	}
+
+	public static class UnityRuntimeServices
+	{
+		public static IEnumerator GetEnumerator(object collection) { return ((IEnumerable)collection).GetEnumerator(); }
+
+		/// <summary>Writes the loop variable back into the Array being walked.</summary>
+		public static void Update(IEnumerator enumerator, object value)
+		{
+			Array.Enumerator e = enumerator as Array.Enumerator;
+			if (e != null) e.Set(value);
+		}
+	}
+}
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static string op_Addition(string a, string b) { return a + b; }
+		public static string op_Addition(string a, object b) { return a + b; }
+		public static string op_Addition(object a, string b) { return a + b; }
+		public static bool EqualityOperator(object a, object b) { return Equals(a, b); }
+
+		public static object Coerce(object value, Type type)
+		{
+			if (value == null || type.IsInstanceOfType(value)) return value;
+			return type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type);
+		}
+	}
+}
