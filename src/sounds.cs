@@ -55,6 +55,11 @@ public class sounds : MonoBehaviour
 
 	private object listener;
 
+	public virtual void Awake()
+	{
+		music = GetComponent(typeof(AudioSource)) as AudioSource;
+	}
+
 	public virtual void Load()
 	{
 		on = options.sound;

@@ -25,6 +25,14 @@ namespace UnityEngine
 
 		/// <summary>Takes effect at the end of the frame; until then the object still tests true.</summary>
 		public static void Destroy(Object obj) { if (Alive(obj)) Engine.destroyQueue.Add(obj); }
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject o in Engine.objects)
+				if (o.activeInHierarchy) found.AddRange(o.components.FindAll(c => type.IsInstanceOfType(c)));
+			return found.ToArray();
+		}
+
 		public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original, null, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone((GameObject)original, position, rotation); }
 	}
