@@ -168,9 +168,9 @@ public class cells : MonoBehaviour
         
         int id = core.RandomRange(value);
         
-        // The preview id replaces the random one. It was drawn from all gem colours, so it can
+        // A gem preview id replaces the random one. It was drawn from all gem colours, so it can
         // fall outside the reduced first-fill range.
-        if (cellComponent.next_item_id != -1)
+        if (cellComponent.next_item_id != -1 && !cellComponent.next_is_item)
             id = cellComponent.next_item_id;
         
         bool f = true;

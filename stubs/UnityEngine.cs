@@ -11,8 +11,15 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name = string.Empty;
+		string objectName = string.Empty;
 		internal bool destroyed;
+
+		/// <summary>A component's name is its object's.</summary>
+		public string name
+		{
+			get { Component c = this as Component; return c != null ? c.gameObject.name : objectName; }
+			set { objectName = value; }
+		}
 
 		static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
 		public static implicit operator bool(Object o) { return Alive(o); }
