@@ -159,6 +159,24 @@ public class gui_buttons : MonoBehaviour
 
 	public virtual void BottomLeftButtons()
 	{
+		// The diamonds shop button is a toggle like the shop and quest buttons; the window exists
+		// once gui.Load has added it.
+		if (core.gui.payment && GUI.Button(this.btn2Rect, core.gui.textureCrystal, core.gui.styleButtonBig))
+		{
+			if (!core.gui.payment.display)
+			{
+				core.gui.CloseWindows();
+				core.gui.payment.display = true;
+				if (core.Sound())
+				{
+					core.sounds.WindowSound();
+				}
+			}
+			else
+			{
+				core.gui.payment.display = false;
+			}
+		}
 	}
 
 	public virtual void TopRightButtons()

@@ -14,7 +14,7 @@ public class gui_quests : MonoBehaviour
 	Vector2 scroll;
 
 	/// <summary>
-	/// Each entry is an object[] of {index, name, progress string, stages, mask texture, title,
+	/// Each entry is an Array of {index, name, progress string, stages, mask texture, title,
 	/// help}; QuestDisplay reads them by position, so Add and QuestDisplay must keep the same
 	/// order.
 	/// </summary>
@@ -157,7 +157,7 @@ public class gui_quests : MonoBehaviour
 		else
 			title += " (" + progress + ")";
 
-		list.Add(new object[]{index, name, progress, stages, core.gui.textureMask[index], title, help});
+		list.Add(new Array(new object[]{index, name, progress, stages, core.gui.textureMask[index], title, help}));
 	}
 
 	virtual public void Main()

@@ -71,6 +71,9 @@ public class sounds : MonoBehaviour
 
 	public virtual void On()
 	{
+		// A start with sound off leaves the music source disabled, and a disabled source does not
+		// play.
+		music.enabled = true;
 		music.Play();
 		on = true;
 	}

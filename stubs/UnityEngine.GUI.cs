@@ -74,7 +74,7 @@ namespace UnityEngine
 		{
 			string s = content.text != string.Empty ? "\"" + content.text.Replace("\n", "\\n") + "\"" : string.Empty;
 			if (content.image) s += (s != string.Empty ? " " : string.Empty) + "[" + content.image.name + "]";
-			return s;
+			return s != string.Empty ? s : "\"\"";
 		}
 
 		internal static void Label(GUIContent content) { Record("label " + Describe(content)); }
