@@ -64,6 +64,45 @@ public class RoundTests
 		}, profile);
 	}
 
+	[Fact]
+	public void The_profile_lasts_from_one_run_to_the_next_for_its_player()
+	{
+		string profile = Fresh.NewProfile("banner=TRUE", "player_runes1=12");
+		Fresh.Run(() =>
+		{
+			Game.Start();
+			Game.Do("wait 1", "press textureCrystal", "wait 0.1", "press 10 coins for 1 diamond", "wait 0.1", "press Cancel", "wait 0.1");
+			Game.Do("click totem_0", "wait 0.1", "press Activate totem", "wait 1.1", "press Close", "wait 0.1");
+			Game.Do("press textureInventory", "wait 0.1", "press 100 coins", "wait 0.1", "press Close", "wait 0.1");
+			Game.Do("press textureSound", "wait 0.1", "click a4", "wait 60", "press Ok", "wait 0.1", "press textureCancel", "wait 0.1");
+			Assert.Contains("window \"Results\"", Game.Do("show"));
+		}, profile);
+		Fresh.Run(() =>
+		{
+			Game.Start();
+			Game.Do("wait 1");
+			Assert.Equal(10, parameters.PLAYER_GOLD);
+			Assert.Equal(4, parameters.PLAYER_CRYSTALS);
+			Assert.Equal(2, parameters.PLAYER_RUNES1);
+			Assert.Equal(1, parameters.PLAYER_QUEST_GAMES);
+			Assert.Equal(900, parameters.PLAYER_QUEST_MAXSCORES);
+			Assert.Equal(1, parameters.PLAYER_ARTIFACTS[0]);
+			Assert.Equal(1, parameters.PLAYER_TOTEMS[0]);
+			Assert.False(sounds.on);
+			Assert.False(parameters.PLAYER_FIRSTGAME);
+		}, profile);
+		// Another player on the same device starts from the defaults.
+		Fresh.Run(() =>
+		{
+			Game.Start();
+			parameters.sapi_uid = "guest";
+			Game.Do("wait 1");
+			Assert.Equal(parameters.PLAYER_GOLD_DEFAULT, parameters.PLAYER_GOLD);
+			Assert.Equal(0, parameters.PLAYER_RUNES1 + parameters.PLAYER_QUEST_GAMES + parameters.PLAYER_ARTIFACTS[0] + parameters.PLAYER_TOTEMS[0]);
+			Assert.True(sounds.on && parameters.PLAYER_FIRSTGAME);
+		}, profile);
+	}
+
 	/// <summary>Leaves no combination on the board: each cell gets an id of its own.</summary>
 	static void NoMoveLeft()
 	{
