@@ -7,13 +7,11 @@ using System.Collections.Generic;
 
 public class GooglePurchase
 {
-	public string productId;
 	public string developerPayload;
 }
 
 public class GoogleSkuInfo
 {
-	public string productId;
 }
 
 public static class GoogleIABManager
@@ -41,7 +39,7 @@ public static class GoogleIAB
 	public static void queryInventory(string[] skus)
 	{
 		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
-		foreach (string sku in skus) infos.Add(new GoogleSkuInfo { productId = sku });
+		foreach (string sku in skus) infos.Add(new GoogleSkuInfo());
 		GoogleIABManager.InventorySucceeded(new List<GooglePurchase>(), infos);
 	}
 
@@ -52,6 +50,6 @@ public static class GoogleIAB
 			Console.WriteLine("Billing: " + sku + " not paid");
 			return;
 		}
-		GoogleIABManager.PurchaseSucceeded(new GooglePurchase { productId = sku, developerPayload = developerPayload });
+		GoogleIABManager.PurchaseSucceeded(new GooglePurchase { developerPayload = developerPayload });
 	}
 }

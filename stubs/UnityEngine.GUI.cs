@@ -22,7 +22,6 @@ namespace UnityEngine
 	{
 		public string text = string.Empty;
 		public Texture image;
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text ?? string.Empty; }
 		public GUIContent(Texture image) { this.image = image; }
 		public GUIContent(string text, Texture image) { this.text = text ?? string.Empty; this.image = image; }

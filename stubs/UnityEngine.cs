@@ -474,8 +474,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Space, Return, Escape, LeftShift
+		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, LeftShift
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -698,7 +697,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float time;
 		public float speed = 1;
 		public float length;
@@ -714,12 +712,12 @@ namespace UnityEngine
 		{
 			Dictionary<string, AnimationState> copy = new Dictionary<string, AnimationState>();
 			foreach (KeyValuePair<string, AnimationState> kv in states)
-				copy[kv.Key] = new AnimationState { name = kv.Value.name, time = kv.Value.time, speed = kv.Value.speed, length = kv.Value.length };
+				copy[kv.Key] = new AnimationState { time = kv.Value.time, speed = kv.Value.speed, length = kv.Value.length };
 			states = copy;
 		}
 
 		public AnimationState this[string name] { get { AnimationState s; return states.TryGetValue(name, out s) ? s : null; } }
-		public void AddClip(AnimationClip clip, string name) { states[name] = new AnimationState { name = name, length = clip.length }; }
+		public void AddClip(AnimationClip clip, string name) { states[name] = new AnimationState { length = clip.length }; }
 
 		public bool Play(string name)
 		{
