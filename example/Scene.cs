@@ -99,9 +99,7 @@ public static class Scene
 		foreach (FieldInfo f in typeof(effects).GetFields())
 			if (f.FieldType == typeof(GameObject)) f.SetValue(effects, Engine.Prefab(f.Name));
 		Visible(effects.scoresfx, null).AddComponent<TextMesh>();
-		effects.fogColors = new Color[4];
 		effects.scoresColors = new[] { Color.white, new Color(1, 1, 0), new Color(1, 0.5f, 0), new Color(1, 0, 0) };
-		effects.pilarsFireMaterial = new Material("pilarsFire");
 		effects.pilars = new GameObject[4];
 		for (int i = 0; i < effects.pilars.Length; i++)
 		{
@@ -126,8 +124,6 @@ public static class Scene
 			}
 		}
 		gui.textureIdolEnergy.width = 200;
-		gui.styleDuelStatusColors = new Color[0];
-		gui.textureScoresButtons = new GUIContent[0];
 
 		GameObject soundsObject = Object("core_sounds", "Untagged", Vector3.zero, core.transform);
 		AudioSource music = soundsObject.AddComponent<AudioSource>();

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object u ? this == u : o == null && !Alive(this); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name; }
 
 		/// <summary>Takes effect at the end of the frame; until then the object still tests true.</summary>
 		public static void Destroy(Object obj) { if (Alive(obj)) Engine.destroyQueue.Add(obj); }
@@ -185,15 +184,13 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
@@ -556,7 +553,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 	}
 
 	/// <summary>An axis-aligned box round the object's position.</summary>
@@ -597,7 +593,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest enabled collider of an active object along the ray.</summary>
+		/// <summary>The nearest collider of an active object along the ray.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit();
@@ -609,7 +605,7 @@ namespace UnityEngine
 				{
 					BoxCollider box = c as BoxCollider;
 					float distance;
-					if (box == null || !box.enabled || !box.Intersect(ray, out distance) || distance > maxDistance) continue;
+					if (box == null || !box.Intersect(ray, out distance) || distance > maxDistance) continue;
 					if (found && distance >= hit.distance) continue;
 					hit = new RaycastHit { collider = box, point = ray.GetPoint(distance), distance = distance };
 					found = true;
