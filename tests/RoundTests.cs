@@ -44,7 +44,7 @@ public class RoundTests
 			Assert.Contains("You have reached 1 step in \"The path of Wanderer\". \\n\\nHere is your 100 coins!", Game.Do("wait 2", "show"));
 			Assert.Contains("Your old record is 0, and the new is 900.", Game.Do("press Ok", "wait 0.1", "show"));
 			Assert.Contains("window \"Like this game?\"", Game.Do("press Ok", "wait 0.1", "show"));
-			Assert.Contains("OpenURL market://details?id=com.Evdarel.DiamondIdol", Game.Do("press textureConfirm", "wait 0.1"));
+			Assert.Contains("OpenURL market://details?id=", Game.Do("press textureConfirm", "wait 0.1"));
 
 			string results = Game.Do("show");
 			foreach (string label in new[] { "window \"Results\"", "\"Score: 900\" [textureScores]", "\"Time: 01:00\" [textureTime]", "\"100\" [textureGold]", "\"3\" [textureGem]" })

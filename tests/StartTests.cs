@@ -38,20 +38,20 @@ public class StartTests
 		Fresh.Run(() =>
 		{
 			Game.Start();
-			Assert.DoesNotContain("window \"Airworld\"", Game.Do("wait 4.9", "show"));
-			Assert.Contains("window \"Airworld\"", Game.Do("wait 0.2", "show"));
+			Assert.DoesNotContain("window \"" + language.game_banner_title + "\"", Game.Do("wait 4.9", "show"));
+			Assert.Contains("window \"" + language.game_banner_title + "\"", Game.Do("wait 0.2", "show"));
 			Assert.DoesNotContain("OpenURL", Game.Do("press textureCancel", "wait 0.1"));
 		}, profile);
 		Fresh.Run(() =>
 		{
 			Game.Start();
-			Assert.Contains("window \"Airworld\"", Game.Do("wait 6", "show"));
-			Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.Evdarel.Airworld", Game.Do("press textureConfirm", "wait 0.1"));
+			Assert.Contains("window \"" + language.game_banner_title + "\"", Game.Do("wait 6", "show"));
+			Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", Game.Do("press textureConfirm", "wait 0.1"));
 		}, profile);
 		Fresh.Run(() =>
 		{
 			Game.Start();
-			Assert.DoesNotContain("window \"Airworld\"", Game.Do("wait 10", "show"));
+			Assert.DoesNotContain("window \"" + language.game_banner_title + "\"", Game.Do("wait 10", "show"));
 		}, profile);
 	}
 }

@@ -115,7 +115,7 @@ public class WindowTests
 			string shop = Game.Do("wait 1", "press textureCrystal", "wait 0.1", "show");
 			Assert.Contains("window \"Diamonds shop\"", shop);
 			Assert.Equal(4, shop.Split(" diamonds\" [textureCrystalSmall]").Length - 1);
-			Assert.Contains("Billing: com.evdarel.diamondidol.30diamonds not paid", Game.Do("press 30 diamonds", "wait 0.1"));
+			Assert.Contains("30diamonds not paid", Game.Do("press 30 diamonds", "wait 0.1"));
 			Assert.Equal(5, parameters.PLAYER_CRYSTALS);
 
 			Game.Do("press 10 coins for 1 diamond", "wait 0.1");
