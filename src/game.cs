@@ -80,9 +80,8 @@ public class game : MonoBehaviour {
 		GameObject combination = core.cells.CombinationsExists();
 		bool idol = global::idol.canUse;
 		
-		// While the timer is under 5, the round cannot end; the flag stays set until GameOver
-		// clears it.
-		if (!(timer.time >= 5)) ignoregameover = true;
+		// While the timer is under 5, the round cannot end; the timer ends it soon after.
+		ignoregameover = !(timer.time >= 5);
 		
 		if (!ignoregameover)
 		if (!rareitem && !combination && !idol) {

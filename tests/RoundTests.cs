@@ -103,11 +103,12 @@ public class RoundTests
 		}, profile);
 	}
 
-	/// <summary>Leaves no combination on the board: each cell gets an id of its own.</summary>
-	static void NoMoveLeft()
+	/// <summary>Leaves no combination on the board, with left seconds on the clock: each cell gets an id of its own.</summary>
+	static void NoMoveLeft(float left = 59)
 	{
 		Game.Start();
 		Game.Do("wait 1");
+		timer.time = left;
 		for (int i = 0; i < cells.gt.Length; i++) cells.gt[i].GetComponent<cell>().item_id = 10 + i;
 		core.game.StartCoroutine(core.game.IsOver());
 	}
@@ -136,6 +137,15 @@ public class RoundTests
 			Game.Do("wait 0.1");
 			Assert.False(game.play);
 		}, Fresh.NewProfile("banner=TRUE", "player_gold=50"));
+		// Under 5 s left the clock ends the round; once a clock item adds time, no move left ends it again.
+		Fresh.Run(() =>
+		{
+			NoMoveLeft(4);
+			Assert.DoesNotContain("All combinations is ended", Game.Do("wait 0.1", "show"));
+			core.timer.IncreaseByClocks();
+			core.game.StartCoroutine(core.game.IsOver());
+			Assert.Contains("window \"All combinations is ended\"", Game.Do("wait 0.1", "show"));
+		});
 	}
 
 	[Fact]
