@@ -161,7 +161,7 @@ public class parameters : MonoBehaviour
 	
 	/// <summary>
 	/// Returns field number id of a comma-separated string, counting from 0. An empty input gives
-	/// null, and an empty field between two commas gives "0".
+	/// null, and an empty field before a comma gives "0".
 	/// </summary>
 	public static string Arg (string text, int id) 
 	{
@@ -171,6 +171,7 @@ public class parameters : MonoBehaviour
 		}
 		var space = ",";
 		var count = 0;
+		if (id == 0 && text.Substring(0,1) == space) return "0";
 		for (var i = 0; i < text.Length; i++) 
 		{
 			// The count goes up on each comma, so field id starts right after comma number id;
@@ -182,7 +183,7 @@ public class parameters : MonoBehaviour
 				{
 					// Steps past the comma so the field starts on its first character.
 					i ++;
-					if (text.Length > i + 1 && text.Substring(i,1) == space) 
+					if (text.Length > i && text.Substring(i,1) == space) 
 					{
 						return "0";
 					}

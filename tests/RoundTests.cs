@@ -205,6 +205,7 @@ public class RoundTests
 		Assert.Equal(string.Empty, parameters.Arg("a,b", 2));
 		Assert.Null(parameters.Arg(string.Empty, 0));
 		Assert.Equal(new object[] { 5, 0, 7 }, parameters.StringToArray("5,,7", true).Cast<object>());
+		Assert.Equal(new object[] { 5, 0 }, parameters.StringToArray("5,,", true).Cast<object>());
 		Assert.Equal(new object[] { "x", "y" }, parameters.StringToArray("x,y", false).Cast<object>());
 		Assert.Empty(parameters.StringToArray(string.Empty, false).Cast<object>());
 	}
