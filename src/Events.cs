@@ -81,7 +81,9 @@ public class events : MonoBehaviour {
 				case "6":
 					playtime += parameters.GAME_TIME_CLOCK;
 					break;
-				case "10": break;
+				case "10":
+					used_items_total += 1;
+					break;
 				case "15": break;
 				case "20": break;
 				case "25":

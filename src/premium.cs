@@ -169,6 +169,7 @@ public class premium : MonoBehaviour{
 	/// </summary>
 	public virtual IEnumerator Used(GameObject target, int id, bool gold){
 		usedItems++;
+		core.events.AddPremiumItem(id);
 		int price = parameters.GAME_ITEMS_PRICES[id];
 		if (gold){
 			parameters.PLAYER_GOLD -= price;

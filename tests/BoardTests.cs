@@ -135,6 +135,9 @@ public class BoardTests
 			Game.Do("press Ok", "wait 0.1");
 			Assert.True(Game.Cell("c4").frozen);
 			Assert.Equal(5, parameters.PLAYER_GOLD);
+			// The results count the two tools used.
+			Game.Do("wait 60", "press Ok", "wait 0.1");
+			Assert.Equal("2", core.gui.gameover.items);
 		});
 	}
 
