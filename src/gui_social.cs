@@ -65,12 +65,10 @@ public class gui_social : MonoBehaviour
 	}
 
 
-	/// <summary>
-	/// The text is not set here, so the popup shows whatever text the previous popup left.
-	/// </summary>
 	virtual public IEnumerator DisplayRunes(int runeId)
 	{
 		if (core.Sound()) core.sounds.QuestSound();
+		text = language.social_runes;
 		question = language.social_question;
 
 		// Picture

@@ -310,6 +310,9 @@ public class language : MonoBehaviour{
 	public static string social_scores = "You have set a new high score! \n\nYour old record is %o, and the new is %n.";
 
 	[System.NonSerialized]
+	public static string social_runes = "You have found a secret rune!";
+
+	[System.NonSerialized]
 	public static string social_duel = "Do you want to notify your opponent to call for a duel?";
 
 	[System.NonSerialized]

@@ -201,6 +201,7 @@ public class language_ru : MonoBehaviour
 		language.social_questcompleted = "Вы завершили \"%q\" и теперь можете одеть маску!";
 		// %o and %n are placeholders for the old and new record.
 		language.social_scores = "Вы установили новый рекорд! Ваш старый рекорд равен %o, а новый составляет %n";
+		language.social_runes = "Вы нашли секретную руну!";
 		language.social_duel = "Хотите уведомить своего оппонента о вызове на дуэль?";
 		language.social_yes = "Да, конечно";
 		language.social_no = "Нет, спасибо";
