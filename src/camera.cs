@@ -57,7 +57,7 @@ public class camera : MonoBehaviour
     	
 		// Rotation
 		rotY = Mathf.Lerp (rotY, 0, rotYSmoothSpeed * Time.deltaTime);
-    	if (Input.touchCount == 1)
+    	if (enableControl && Input.touchCount == 1)
     	if (Input.GetTouch(0).phase == TouchPhase.Moved) 
     	{
 			touch = Input.GetTouch(0);

@@ -139,13 +139,13 @@ public class core : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Random.Range with two ints excludes the maximum, so the roll is 0 to 99; using &lt;= gives
-	/// chance+1 winning values, so a chance of 0 still wins about one time in 100.
+	/// Random.Range with two ints excludes the maximum, so the roll is 0 to 99 and chance of the
+	/// 100 values win.
 	/// </summary>
 	public static bool RandomChance (int chance, int parametertype)
 	{
 		float randomChance = Random.Range(0,100);
-		if (randomChance <= chance) 
+		if (randomChance < chance) 
 		{
 			// A parametertype of 0 means the roll is not reported to events.
 			if (parametertype != 0) events.AddRandomChance((int)randomChance, parametertype); 

@@ -80,8 +80,7 @@ public class gui_totem : MonoBehaviour
 					// activated state.
 					StartCoroutine_Auto(Delay());
 				}
-				// Sets GUI.enabled to true instead of the saved state.
-				GUI.enabled = true;
+				GUI.enabled = oldstate;
 			}
 
 			// Close this window

@@ -348,11 +348,11 @@ public class network_actions : MonoBehaviour
 		}
 		else if (id == 11)
 		{
-			parameters.GAME_RATE_CHEST += 5;
+			parameters.GAME_RATE_CHEST += 3;
 		}
 		else if (id == 12)
 		{
-			parameters.GAME_RATE_GEMS += 15;
+			parameters.GAME_RATE_GEMS += 10;
 		}
 		else if (id == 13)
 		{

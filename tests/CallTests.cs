@@ -12,7 +12,7 @@ public class CallTests
 		Fresh.Run(() =>
 		{
 			Game.Start();
-			Game.Do("wait 1", "drag 10 0");
+			Game.Do("wait 1.1", "drag 10 0");
 			Assert.Contains("camera (-1.4, 10.0, -7.9)", Game.Do("objects"));
 			Assert.Contains("camera (-6.1, 10.0, -5.1)", Game.Do("wait 3", "objects"));
 			Assert.Contains("camera (-6.1, 10.0, -5.1)", Game.Do("wait 1", "objects"));

@@ -55,7 +55,7 @@ public class WindowTests
 		{
 			network_actions actions = new GameObject("network").AddComponent<network_actions>();
 			// Ids 0 to 6 and 7 to 13 step the same seven parameters, 17 the timer; the others none.
-			int[] steps = { 5, -3, 1, 3, 1, 5, 5000, 10, -10, 3, 10, 5, 15, 10000, 0, 0, 0, 30, 0 };
+			int[] steps = { 5, -3, 1, 3, 1, 5, 5000, 10, -10, 3, 10, 3, 10, 10000, 0, 0, 0, 30, 0 };
 			int[] parameter = { 0, 1, 2, 3, 4, 5, 6, 0, 1, 2, 3, 4, 5, 6, 0, 0, 0, 7, 0 };
 			for (int id = 0; id < steps.Length; id++)
 			{
