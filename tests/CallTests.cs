@@ -55,6 +55,8 @@ public class CallTests
 			parameters.GAME_ITEMS_PRICES[0] = 1;
 			parameters.GAME_ITEMS_PRICES[2] = 2;
 			parameters.GAME_ITEMS_PRICES[3] = 1;
+			// Every cell's preview is an item; the wand's new gems still come from the gems.
+			parameters.GAME_ITEM_CHANCE = 100;
 			Game.Do("wait 1");
 			cell a = Game.Cell("a1"), b = Game.Cell("b1");
 			GameObject itemA = a.item, itemB = b.item;
