@@ -139,8 +139,8 @@ public class core : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Random.Range with two ints excludes the maximum, so the roll is 0 to 99 and chance of the
-	/// 100 values win.
+	/// Random.Range with two ints excludes the maximum, so the roll is 0 to 99 and a chance of N
+	/// wins on N of the 100 rolls.
 	/// </summary>
 	public static bool RandomChance (int chance, int parametertype)
 	{

@@ -61,7 +61,7 @@ public class game : MonoBehaviour {
 		core.cells.UnselectCells();
 		
 		play = false;
-		// GameOver clears ignoregameover, so the next IsOver check can end the round again.
+		// GameOver clears ignoregameover; IsOver sets it again from the time left.
 		ignoregameover = false;
 		
 		if (core.Sound()) core.sounds.GameoverSound();
