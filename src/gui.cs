@@ -419,7 +419,7 @@ public class gui : MonoBehaviour
 		/// </summary>
 		public virtual IEnumerator DialogThanks(string msg, string title, bool yesno, Texture2D picture)
 		{
-			this.StartCoroutine_Auto(this.Dialog(msg, title, yesno, picture));
+			this.StartCoroutine(this.Dialog(msg, title, yesno, picture));
 			this.dialogs.thanks = true;
 			while (this.dialogs.display)
 			{

@@ -79,7 +79,7 @@ public class gui_buttons : MonoBehaviour
 		GUI.enabled = state;
 		if (GUI.Button(this.btn110Rect, core.gui.textureExit, core.gui.styleButtonBig))
 		{
-			this.StartCoroutine_Auto(this.OnExitGame());
+			this.StartCoroutine(this.OnExitGame());
 		}
 		this.BottomLeftButtons();
 		this.BottomRightButtons();
@@ -90,7 +90,7 @@ public class gui_buttons : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnExitGame()
 	{
-		yield return this.StartCoroutine_Auto(core.gui.Dialog(language.game_exit, language.game_exit_title, true, core.gui.textureFlag));
+		yield return this.StartCoroutine(core.gui.Dialog(language.game_exit, language.game_exit_title, true, core.gui.textureFlag));
 		
 		if (core.gui.dialogs.answer)
 		{

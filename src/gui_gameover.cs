@@ -103,7 +103,7 @@ public class gui_gameover : MonoBehaviour
 		GUILayout.Space((float)25);
 		if (GUILayout.Button(new GUIContent(language.gameover_restart, (Texture)(object)core.gui.textureRestart), new GUILayoutOption[0]))
 		{
-			StartCoroutine_Auto(core.game.New(false, true));
+			StartCoroutine(core.game.New(false, true));
 			display = false;
 		}
 		GUI.DragWindow();

@@ -78,7 +78,7 @@ public class gui_totem : MonoBehaviour
 					target.Activate();
 					// Hides the dialog for a second after activation, then shows it again in the
 					// activated state.
-					StartCoroutine_Auto(Delay());
+					StartCoroutine(Delay());
 				}
 				GUI.enabled = oldstate;
 			}

@@ -29,7 +29,7 @@ public class premium : MonoBehaviour{
 		if (parameters.PLAYER_GOLD >= parameters.GAME_ITEMS_PRICES[5]){
 			return true;
 		} else {
-			StartCoroutine_Auto(this.NotEnoughMoney());
+			StartCoroutine(this.NotEnoughMoney());
 			return false;
 		}
 	}
@@ -43,14 +43,14 @@ public class premium : MonoBehaviour{
 		target.GetComponent<cell>().MainActivate();
 		yield return null;
 		core.cells.SpawnNewItems();
-		StartCoroutine_Auto(this.Used(target, 5, true));
+		StartCoroutine(this.Used(target, 5, true));
 	}
 
 	public virtual bool CanUseTorch(){
 		if (parameters.PLAYER_GOLD >= parameters.GAME_ITEMS_PRICES[1]){
 			return true;
 		} else {
-			StartCoroutine_Auto(this.NotEnoughMoney());
+			StartCoroutine(this.NotEnoughMoney());
 			return false;
 		}
 	}
@@ -61,7 +61,7 @@ public class premium : MonoBehaviour{
 	public virtual void UseTorch(GameObject target){
 		if (!target.GetComponent<cell>().frozen) return;
 		target.GetComponent<cell>().Unfroze();
-		StartCoroutine_Auto(this.Used(target, 1, true));
+		StartCoroutine(this.Used(target, 1, true));
 	}
 
 	/// <summary>
@@ -108,7 +108,7 @@ public class premium : MonoBehaviour{
 		target1.Unselect();
 		target2.Unselect();
 		ropeTarget = null;
-		StartCoroutine_Auto(this.Used(target, 2, false));
+		StartCoroutine(this.Used(target, 2, false));
 	}
 
 	/// <summary>
@@ -125,14 +125,14 @@ public class premium : MonoBehaviour{
 		if (core.Sound()) core.sounds.WandSound();
 		yield return null;
 		core.cells.SpawnNewGems();
-		StartCoroutine_Auto(this.Used(target, 3, false));
+		StartCoroutine(this.Used(target, 3, false));
 	}
 
 	public virtual bool CanUseIdol(){
 		if (parameters.PLAYER_GOLD >= parameters.GAME_ITEMS_PRICES[4]){
 			return true;
 		} else {
-			StartCoroutine_Auto(this.NotEnoughMoney());
+			StartCoroutine(this.NotEnoughMoney());
 			return false;
 		}
 	}
@@ -150,7 +150,7 @@ public class premium : MonoBehaviour{
 				// to it.
 				idol.energy = parameters.GAME_IDOL_MINENERGY;
 				core.idol.Refresh();
-				StartCoroutine_Auto(this.Used(null, 4, true));
+				StartCoroutine(this.Used(null, 4, true));
 			}
 		}
 	}
@@ -160,7 +160,7 @@ public class premium : MonoBehaviour{
 		msg = msg.Replace("%t", parameters.GAME_TIME_CLOCK.ToString());
 		core.gui.Message(msg);
 		core.timer.IncreaseByClocks();
-		StartCoroutine_Auto(this.Used(null, 0, false));
+		StartCoroutine(this.Used(null, 0, false));
 	}
 
 	/// <summary>
@@ -185,7 +185,7 @@ public class premium : MonoBehaviour{
 	}
 
 	public virtual IEnumerator NotEnoughMoney(){
-		yield return StartCoroutine_Auto(core.gui.Dialog(
+		yield return StartCoroutine(core.gui.Dialog(
 			language.use_nomoney,
 			language.use_nomoney_title,
 			false,

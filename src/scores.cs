@@ -47,8 +47,8 @@ public class scores : MonoBehaviour{
 		// 4*10*4 = 160. A bonus streak of 2 doubles that to 320.
 		int new_scores = gemsCount * parameters.GAME_RATE_GEMS * gemsCount;
 		new_scores *= bonus;
-		StartCoroutine_Auto(this.Increase(new_scores));
-		StartCoroutine_Auto(core.effects.ScoresFX(new_scores, bonus, itemId, false));
+		StartCoroutine(this.Increase(new_scores));
+		StartCoroutine(core.effects.ScoresFX(new_scores, bonus, itemId, false));
 		core.events.AddGems(itemId, gemsCount);
 	}
 

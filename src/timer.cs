@@ -38,7 +38,7 @@ public class timer : MonoBehaviour{
 		if (time <= 0){
 			time = 0;
 			displayedTime = "";
-			StartCoroutine_Auto(core.game.GameOver());
+			StartCoroutine(core.game.GameOver());
 			pause = true;
 			small = false;
 		}

@@ -208,7 +208,6 @@ namespace UnityEngine
 
 		/// <summary>Runs the routine to its first yield at once.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public static void print(object message) { Console.WriteLine(message); }
 	}
 
