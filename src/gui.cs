@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 using System.Collections;
@@ -191,11 +190,10 @@ public class gui : MonoBehaviour
 		public virtual void Load()
 		{
 			int i = 0;
-			while (i < UnityScript.Lang.Extensions.get_length(parameters.GAME_STAGES_PRIZES))
+			while (i < parameters.GAME_STAGES_PRIZES.Length)
 			{
-				language.quests_help = language.quests_help.Replace(RuntimeServices.op_Addition("%g", i), parameters.GAME_STAGES_PRIZES[i].ToString());
-				i = (i + 1);
-				continue;
+				language.quests_help = language.quests_help.Replace("%g" + i, parameters.GAME_STAGES_PRIZES[i].ToString());
+				i++;
 			}
 			this.payment = ((gui_payment) this.gameObject.AddComponent("gui_payment"));
 			this.OnResolutionChange();
@@ -386,7 +384,7 @@ public class gui : MonoBehaviour
 
 		public virtual void Print(string msg)
 		{
-			this.console.log = RuntimeServices.op_Addition(this.console.log, RuntimeServices.op_Addition(msg, "\n"));
+			this.console.log = this.console.log + msg + "\n";
 			return;
 		}
 
@@ -432,7 +430,7 @@ public class gui : MonoBehaviour
 		/// </summary>
 		public virtual IEnumerator Error(string msg)
 		{
-			print(RuntimeServices.op_Addition("Error: ", msg));
+			print("Error: " + msg);
 			this.CloseWindows();
 			this.dialogs.Reset();
 			this.dialogs.title = language.error;

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 using UnityScript.Lang;
@@ -57,8 +56,8 @@ public class gui_gameover : MonoBehaviour
 	{
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		GUILayout.FlexibleSpace();
-		GUILayout.Label(new GUIContent(RuntimeServices.op_Addition(language.gameover_scores, scores), (Texture)(object)core.gui.textureScores), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
-		GUILayout.Label(new GUIContent(RuntimeServices.op_Addition(language.gameover_time, time), (Texture)(object)core.gui.textureTime), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+		GUILayout.Label(new GUIContent(language.gameover_scores + scores, (Texture)(object)core.gui.textureScores), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+		GUILayout.Label(new GUIContent(language.gameover_time + time, (Texture)(object)core.gui.textureTime), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		GUILayout.Label((Texture)(object)core.gui.textureCongratulation, core.gui.styleDialogLabel, new GUILayoutOption[0]);
@@ -73,14 +72,9 @@ public class gui_gameover : MonoBehaviour
 		{
 			GUILayout.Label(new GUIContent(crystals, (Texture)(object)core.gui.textureCrystalSmall), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
 		}
-		if (!RuntimeServices.EqualityOperator((object)runes[0], (object)"0"))
+		if ((string)runes[0] != "0")
 		{
-			object rune = runes[0];
-			if (!(rune is string))
-			{
-				rune = RuntimeServices.Coerce(rune, typeof(string));
-			}
-			GUILayout.Label(new GUIContent((string)rune, (Texture)(object)core.gui.textureRuneSmall), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent((string)runes[0], (Texture)(object)core.gui.textureRuneSmall), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
 		}
 		if (gems != "0")
 		{

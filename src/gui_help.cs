@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -65,7 +64,7 @@ public class gui_help : MonoBehaviour
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		GUILayout.FlexibleSpace();
-		if (GUILayout.Button(RuntimeServices.op_Addition("< ", language.previous), new GUILayoutOption[1]
+		if (GUILayout.Button("< " + language.previous, new GUILayoutOption[1]
 		{
 			GUILayout.Width((float)150)
 		}))
@@ -73,7 +72,7 @@ public class gui_help : MonoBehaviour
 			if (selected > 0) selected--;
 			else selected = ((global::System.Array)displayed).Length;
 		}
-		if (GUILayout.Button(RuntimeServices.op_Addition(language.next, " >"), new GUILayoutOption[1]
+		if (GUILayout.Button(language.next + " >", new GUILayoutOption[1]
 		{
 			GUILayout.Width((float)150)
 		}))

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Array = UnityScript.Lang.Array;
-using BooRuntime = Boo.Lang.Runtime.RuntimeServices;
 
 [Serializable]
 public class gui_quests : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Array = UnityScript.Lang.Array;
-using BooRuntime = Boo.Lang.Runtime.RuntimeServices;
 
 // Display scores and users in various ways
 [Serializable]

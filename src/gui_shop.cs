@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Array = UnityScript.Lang.Array;
-using BooRuntime = Boo.Lang.Runtime.RuntimeServices;
 
 // Specific display for shop (to buy artifacts)
 [Serializable]

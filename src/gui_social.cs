@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using BooRuntime = Boo.Lang.Runtime.RuntimeServices;
 
 [Serializable]
 public class gui_social : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using BooRuntime = Boo.Lang.Runtime.RuntimeServices;
 
 [Serializable]
 public class gui_timer : MonoBehaviour

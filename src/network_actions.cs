@@ -86,7 +86,7 @@ public class network_actions : MonoBehaviour
 				// rather than "-0".
 				if (value != "0")
 				{
-					value = RuntimeServices.op_Addition("-", value);
+					value = "-" + value;
 				}
 				core.gui.gameover.crystals = value;
 			}
@@ -155,7 +155,7 @@ public class network_actions : MonoBehaviour
 			parameters.PLAYER_FIRSTGAME = false;
 			// Writing the login key marks the profile as seen, so the next GetPlayerInfo finds it,
 			// counts 0 + 1 = 1 and no longer treats the player as new.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_logins"), 0);
+			PlayerPrefs.SetInt(parameters.sapi_uid + "_logins", 0);
 		}
 		SaveMoney();
 		if (parameters.PLAYER_PREMIUM)
@@ -166,20 +166,20 @@ public class network_actions : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_premium"), 0);
 		}
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes1"), parameters.PLAYER_RUNES1);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes2"), parameters.PLAYER_RUNES2);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes3"), parameters.PLAYER_RUNES3);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes4"), parameters.PLAYER_RUNES4);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes5"), parameters.PLAYER_RUNES5);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_games"), parameters.PLAYER_QUEST_GAMES);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_gems"), parameters.PLAYER_QUEST_GEMS);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_chests"), parameters.PLAYER_QUEST_CHESTS);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_barrels"), parameters.PLAYER_QUEST_BARRELS);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_idols"), parameters.PLAYER_QUEST_IDOLS);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_bonuses"), parameters.PLAYER_QUEST_BONUSES);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_scores"), parameters.PLAYER_QUEST_SCORES);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_maxscores"), parameters.PLAYER_QUEST_MAXSCORES);
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_runes"), parameters.PLAYER_QUEST_RUNES);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_runes1", parameters.PLAYER_RUNES1);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_runes2", parameters.PLAYER_RUNES2);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_runes3", parameters.PLAYER_RUNES3);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_runes4", parameters.PLAYER_RUNES4);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_runes5", parameters.PLAYER_RUNES5);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_games", parameters.PLAYER_QUEST_GAMES);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_gems", parameters.PLAYER_QUEST_GEMS);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_chests", parameters.PLAYER_QUEST_CHESTS);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_barrels", parameters.PLAYER_QUEST_BARRELS);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_idols", parameters.PLAYER_QUEST_IDOLS);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_bonuses", parameters.PLAYER_QUEST_BONUSES);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_scores", parameters.PLAYER_QUEST_SCORES);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_maxscores", parameters.PLAYER_QUEST_MAXSCORES);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_quest_runes", parameters.PLAYER_QUEST_RUNES);
 		return result;
 	}
 
@@ -187,13 +187,13 @@ public class network_actions : MonoBehaviour
 	{
 		// Every key is prefixed with the player uid, so each uid keeps separate values on one
 		// device.
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_gold"), parameters.PLAYER_GOLD);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_gold", parameters.PLAYER_GOLD);
 		SaveCrystals();
 	}
 
 	public virtual void SaveCrystals()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_crystals"), parameters.PLAYER_CRYSTALS);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_crystals", parameters.PLAYER_CRYSTALS);
 	}
 
 	public virtual void GetPlayerInfo(bool login)
@@ -202,39 +202,39 @@ public class network_actions : MonoBehaviour
 		// The shop list is rebuilt before artifacts are read back, so artifact state is applied to
 		// fresh entries.
 		network.actions.GetArtifacts();
-		parameters.PLAYER_GOLD = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_gold"), parameters.PLAYER_GOLD_DEFAULT);
-		parameters.PLAYER_CRYSTALS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_crystals"), parameters.PLAYER_CRYSTALS_DEFAULT);
+		parameters.PLAYER_GOLD = PlayerPrefs.GetInt(parameters.sapi_uid + "_gold", parameters.PLAYER_GOLD_DEFAULT);
+		parameters.PLAYER_CRYSTALS = PlayerPrefs.GetInt(parameters.sapi_uid + "_crystals", parameters.PLAYER_CRYSTALS_DEFAULT);
 		parameters.PLAYER_PREMIUM = options.IntToBoolean(PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_premium"), 0));
 		// A missing login key means no game has been saved yet, so the count stays 0 and nothing
 		// is written.
-		if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(parameters.sapi_uid, "_logins")))
+		if (PlayerPrefs.HasKey(parameters.sapi_uid + "_logins"))
 		{
-			parameters.PLAYER_LOGINS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_logins"), 0);
+			parameters.PLAYER_LOGINS = PlayerPrefs.GetInt(parameters.sapi_uid + "_logins", 0);
 			parameters.PLAYER_LOGINS++;
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_logins"), parameters.PLAYER_LOGINS);
+			PlayerPrefs.SetInt(parameters.sapi_uid + "_logins", parameters.PLAYER_LOGINS);
 		}
 		else
 		{
 			parameters.PLAYER_LOGINS = 0;
 		}
-		parameters.PLAYER_RUNES1 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes1"), 0);
-		parameters.PLAYER_RUNES2 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes2"), 0);
-		parameters.PLAYER_RUNES3 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes3"), 0);
-		parameters.PLAYER_RUNES4 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes4"), 0);
-		parameters.PLAYER_RUNES5 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_runes5"), 0);
-		parameters.PLAYER_QUEST_GAMES = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_games"), 0);
-		parameters.PLAYER_QUEST_GEMS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_gems"), 0);
-		parameters.PLAYER_QUEST_CHESTS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_chests"), 0);
-		parameters.PLAYER_QUEST_BARRELS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_barrels"), 0);
-		parameters.PLAYER_QUEST_IDOLS = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_idols"), 0);
-		parameters.PLAYER_QUEST_BONUSES = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_bonuses"), 0);
-		parameters.PLAYER_QUEST_SCORES = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_scores"), 0);
-		parameters.PLAYER_QUEST_MAXSCORES = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_maxscores"), 0);
-		parameters.PLAYER_QUEST_RUNES = PlayerPrefs.GetInt(RuntimeServices.op_Addition(parameters.sapi_uid, "_quest_runes"), 0);
+		parameters.PLAYER_RUNES1 = PlayerPrefs.GetInt(parameters.sapi_uid + "_runes1", 0);
+		parameters.PLAYER_RUNES2 = PlayerPrefs.GetInt(parameters.sapi_uid + "_runes2", 0);
+		parameters.PLAYER_RUNES3 = PlayerPrefs.GetInt(parameters.sapi_uid + "_runes3", 0);
+		parameters.PLAYER_RUNES4 = PlayerPrefs.GetInt(parameters.sapi_uid + "_runes4", 0);
+		parameters.PLAYER_RUNES5 = PlayerPrefs.GetInt(parameters.sapi_uid + "_runes5", 0);
+		parameters.PLAYER_QUEST_GAMES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_games", 0);
+		parameters.PLAYER_QUEST_GEMS = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_gems", 0);
+		parameters.PLAYER_QUEST_CHESTS = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_chests", 0);
+		parameters.PLAYER_QUEST_BARRELS = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_barrels", 0);
+		parameters.PLAYER_QUEST_IDOLS = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_idols", 0);
+		parameters.PLAYER_QUEST_BONUSES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_bonuses", 0);
+		parameters.PLAYER_QUEST_SCORES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_scores", 0);
+		parameters.PLAYER_QUEST_MAXSCORES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_maxscores", 0);
+		parameters.PLAYER_QUEST_RUNES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_runes", 0);
 		for (int i = 0; i < ((System.Array)parameters.PLAYER_ARTIFACTS).Length; i++)
 		{
 			// Only the presence of the key counts, not its stored value.
-			if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition(parameters.sapi_uid, "_artifact_"), i)))
+			if (PlayerPrefs.HasKey(parameters.sapi_uid + "_artifact_" + i))
 			{
 				parameters.PLAYER_ARTIFACTS[i] = 1;
 				// Bonuses are applied as artifacts are loaded, so each owned artifact adds its
@@ -244,7 +244,7 @@ public class network_actions : MonoBehaviour
 		}
 		for (int j = 0; j < ((System.Array)parameters.PLAYER_TOTEMS).Length; j++)
 		{
-			if (PlayerPrefs.HasKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition(parameters.sapi_uid, "_totem_"), j)))
+			if (PlayerPrefs.HasKey(parameters.sapi_uid + "_totem_" + j))
 			{
 				parameters.PLAYER_TOTEMS[j] = 1;
 			}
@@ -290,7 +290,7 @@ public class network_actions : MonoBehaviour
 		// Money is saved before the artifact key, then the bonus is applied at once without
 		// waiting for a reload.
 		SaveMoney();
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(parameters.sapi_uid, "_artifact_"), art.id), 1);
+		PlayerPrefs.SetInt(parameters.sapi_uid + "_artifact_" + art.id, 1);
 		ActivateArtifact(art.id);
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the engine's script runtime (UnityScript.Lang and Boo.Lang.Runtime), which ships
-// only with the engine: the dynamic Array, Extensions, UnityRuntimeServices and RuntimeServices.
+// only with the engine: the dynamic Array, UnityRuntimeServices and RuntimeServices.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,11 +38,6 @@ namespace UnityScript.Lang
 		}
 	}
 
-	public static class Extensions
-	{
-		public static int get_length(System.Array array) { return array.Length; }
-	}
-
 	public static class UnityRuntimeServices
 	{
 		public static IEnumerator GetEnumerator(object collection) { return ((IEnumerable)collection).GetEnumerator(); }
@@ -61,14 +56,5 @@ namespace Boo.Lang.Runtime
 	public static class RuntimeServices
 	{
 		public static string op_Addition(string a, string b) { return a + b; }
-		public static string op_Addition(string a, object b) { return a + b; }
-		public static string op_Addition(object a, string b) { return a + b; }
-		public static bool EqualityOperator(object a, object b) { return Equals(a, b); }
-
-		public static object Coerce(object value, Type type)
-		{
-			if (value == null || type.IsInstanceOfType(value)) return value;
-			return type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type);
-		}
 	}
 }
