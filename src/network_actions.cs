@@ -48,39 +48,30 @@ public class network_actions : MonoBehaviour
 		// Each row is a delimited record: field 0 is the type, fields 1 to 5 are values.
 		UnityScript.Lang.Array result = core.events.GetResult();
 		core.gui.StatusHide();
-		int gold = default(int);
-		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(result);
-		while (enumerator.MoveNext())
+		int gold = 0;
+		foreach (string row in result)
 		{
-			object row = enumerator.Current;
-			string type = parameters.Arg((string)row, 0);
-			UnityRuntimeServices.Update(enumerator, row);
-			string value = parameters.Arg((string)row, 1);
-			UnityRuntimeServices.Update(enumerator, row);
-			string value2 = parameters.Arg((string)row, 2);
-			UnityRuntimeServices.Update(enumerator, row);
-			string value3 = parameters.Arg((string)row, 3);
-			UnityRuntimeServices.Update(enumerator, row);
-			string value4 = parameters.Arg((string)row, 4);
-			UnityRuntimeServices.Update(enumerator, row);
-			string value5 = parameters.Arg((string)row, 5);
-			UnityRuntimeServices.Update(enumerator, row);
-			string text = type;
-			if (text == "scores")
+			string type = parameters.Arg(row, 0);
+			string value = parameters.Arg(row, 1);
+			string value2 = parameters.Arg(row, 2);
+			string value3 = parameters.Arg(row, 3);
+			string value4 = parameters.Arg(row, 4);
+			string value5 = parameters.Arg(row, 5);
+			if (type == "scores")
 			{
 				core.gui.gameover.scores = value;
 			}
-			else if (text == "goldearned")
+			else if (type == "goldearned")
 			{
 				// Gold shown is earned minus spent over all rows, e.g. 120 earned and 30 spent
 				// shows "90".
 				gold += int.Parse(value);
 			}
-			else if (text == "goldspinned")
+			else if (type == "goldspinned")
 			{
 				gold -= int.Parse(value);
 			}
-			else if (text == "crystalsspinned")
+			else if (type == "crystalsspinned")
 			{
 				// A minus sign is prefixed only to non-zero amounts, so nothing spent shows "0"
 				// rather than "-0".
@@ -90,7 +81,7 @@ public class network_actions : MonoBehaviour
 				}
 				core.gui.gameover.crystals = value;
 			}
-			else if (text == "runes")
+			else if (type == "runes")
 			{
 				core.gui.gameover.runes[0] = value;
 				core.gui.gameover.runes[1] = value2;
@@ -98,33 +89,33 @@ public class network_actions : MonoBehaviour
 				core.gui.gameover.runes[3] = value4;
 				core.gui.gameover.runes[4] = value5;
 			}
-			else if (text == "gems")
+			else if (type == "gems")
 			{
 				core.gui.gameover.gems = value;
 			}
-			else if (text == "chests")
+			else if (type == "chests")
 			{
 				core.gui.gameover.chests = value;
 			}
-			else if (text == "barrels")
+			else if (type == "barrels")
 			{
 				core.gui.gameover.barrels = value;
 			}
-			else if (text == "idols")
+			else if (type == "idols")
 			{
 				core.gui.gameover.idols = value;
 			}
-			else if (text == "useditems")
+			else if (type == "useditems")
 			{
 				core.gui.gameover.items = value;
 			}
-			else if (text == "quest")
+			else if (type == "quest")
 			{
 				// Quest and score popups are awaited one at a time, so rows after them are handled
 				// only once each popup finishes.
 				yield return StartCoroutine(core.gui.social.DisplayQuest(int.Parse(value), int.Parse(value2)));
 			}
-			else if (text == "scoresupdated")
+			else if (type == "scoresupdated")
 			{
 				yield return StartCoroutine(core.gui.social.DisplayScores(value, value2));
 				core.scores.ResetLevel();

@@ -1,6 +1,5 @@
 // Stand-in for the engine's script runtime (UnityScript.Lang and Boo.Lang.Runtime), which ships
-// only with the engine: the dynamic Array, UnityRuntimeServices and RuntimeServices.
-using System;
+// only with the engine: the dynamic Array and RuntimeServices.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -34,19 +33,6 @@ namespace UnityScript.Lang
 			public object Current { get { return array.items[index]; } }
 			public bool MoveNext() { return ++index < array.items.Count; }
 			public void Reset() { index = -1; }
-			internal void Set(object value) { array.items[index] = value; }
-		}
-	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object collection) { return ((IEnumerable)collection).GetEnumerator(); }
-
-		/// <summary>Writes the loop variable back into the Array being walked.</summary>
-		public static void Update(IEnumerator enumerator, object value)
-		{
-			Array.Enumerator e = enumerator as Array.Enumerator;
-			if (e != null) e.Set(value);
 		}
 	}
 }
