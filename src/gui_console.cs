@@ -16,7 +16,7 @@ public class gui_console : MonoBehaviour
 
 	public gui_console()
 	{
-		rect = new Rect((float)50, (float)50, (float)600, (float)400);
+		rect = new Rect(50, 50, 600, 400);
 		log = string.Empty;
 		scroll = Vector2.zero;
 		scrollAuto = true;
@@ -24,25 +24,22 @@ public class gui_console : MonoBehaviour
 
 	public virtual void Display(int id)
 	{
-		if (display) rect = GUILayout.Window(id, rect, new GUI.WindowFunction(((gui_console)this).Window), "Console", new GUILayoutOption[0]);
+		if (display) rect = GUILayout.Window(id, rect, Window, "Console");
 	}
 
 	public virtual void Window(int windowID)
 	{
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		if (GUILayout.Button("Clear Console", new GUILayoutOption[1]
-		{
-			GUILayout.Width((float)100)
-		}))
+		GUILayout.BeginHorizontal();
+		if (GUILayout.Button("Clear Console", GUILayout.Width(100)))
 		{
 			log = string.Empty;
 		}
 		GUILayout.FlexibleSpace();
-		scrollAuto = GUILayout.Toggle(scrollAuto, "Auto Scroll", new GUILayoutOption[0]);
+		scrollAuto = GUILayout.Toggle(scrollAuto, "Auto Scroll");
 		GUILayout.EndHorizontal();
-		scroll = GUILayout.BeginScrollView(scroll, new GUILayoutOption[0]);
-		GUILayout.TextArea(log, new GUILayoutOption[0]);
-		if (scrollAuto) GUI.ScrollTo(new Rect((float)0, (float)1000, (float)0, (float)0));
+		scroll = GUILayout.BeginScrollView(scroll);
+		GUILayout.TextArea(log);
+		if (scrollAuto) GUI.ScrollTo(new Rect(0, 1000, 0, 0));
 		GUILayout.EndScrollView();
 		GUI.DragWindow();
 	}

@@ -39,44 +39,44 @@ public class gui_dialogs : MonoBehaviour
 
 	public gui_dialogs()
 	{
-		rect = new Rect((float)50, (float)50, (float)400, (float)300);
+		rect = new Rect(50, 50, 400, 300);
 		title = "Dialog";
-		messageRect = new Rect((float)0, (float)0, (float)600, (float)200);
+		messageRect = new Rect(0, 0, 600, 200);
 		messageDelay = 3;
 	}
 
 	public virtual void Display(int id)
 	{
-		if (display) rect = GUILayout.Window(id, rect, new GUI.WindowFunction(((gui_dialogs)this).Window), title, new GUILayoutOption[0]);
+		if (display) rect = GUILayout.Window(id, rect, Window, title);
 		DisplayMessage();
 	}
 
 	public virtual void Window(int windowID)
 	{
-		if ((bool)(UnityEngine.Object)(object)picture)
+		if (picture)
 		{
-			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+			GUILayout.BeginHorizontal();
 			GUILayout.FlexibleSpace();
-			GUILayout.Label((Texture)picture, new GUILayoutOption[0]);
+			GUILayout.Label(picture);
 			GUILayout.FlexibleSpace();
 			GUILayout.EndHorizontal();
 		}
-		GUILayout.Label(label, core.gui.styleDialogLabel, new GUILayoutOption[0]);
+		GUILayout.Label(label, core.gui.styleDialogLabel);
 		if (yesno)
 		{
-			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+			GUILayout.BeginHorizontal();
 			Texture2D confirmTexture = core.gui.textureConfirm;
 			Texture2D cancelTexture = core.gui.textureCancel;
 			string yesText = language.yes;
 			if (okcancel) yesText = language.ok;
-			if (GUILayout.Button((Texture)confirmTexture, new GUILayoutOption[0]))
+			if (GUILayout.Button(confirmTexture))
 			{
 				answer = true;
 				display = false;
 			}
 			string noText = language.no;
 			if (okcancel) noText = language.cancel;
-			if (GUILayout.Button((Texture)cancelTexture, new GUILayoutOption[0]))
+			if (GUILayout.Button(cancelTexture))
 			{
 				answer = false;
 				display = false;
@@ -87,7 +87,7 @@ public class gui_dialogs : MonoBehaviour
 		{
 			string okText = language.ok;
 			if (thanks) okText = language.thanks;
-			if (GUILayout.Button(okText, new GUILayoutOption[0]))
+			if (GUILayout.Button(okText))
 			{
 				if (error) Application.LoadLevel(0);
 				display = false;
@@ -117,7 +117,7 @@ public class gui_dialogs : MonoBehaviour
 		yesno = false;
 		thanks = false;
 		picture = null;
-		rect.height = (float)150;
+		rect.height = 150;
 	}
 
 	public virtual void Main()

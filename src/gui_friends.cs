@@ -28,9 +28,9 @@ public class gui_friends : MonoBehaviour
 
 	public gui_friends()
 	{
-		rect = new Rect((float)0, (float)0, (float)400, (float)430);
+		rect = new Rect(0, 0, 400, 430);
 		title = "Users";
-		cellSize = new Vector2((float)80, (float)125);
+		cellSize = new Vector2(80, 125);
 		margin = 2;
 		selectButtonTitle = string.Empty;
 	}
@@ -40,7 +40,7 @@ public class gui_friends : MonoBehaviour
 		if (display)
 		{
 			icon = core.gui.textureFriends;
-			rect = GUILayout.Window(id, rect, new GUI.WindowFunction(((gui_friends)this).Window), new GUIContent(title, (Texture)icon), new GUILayoutOption[0]);
+			rect = GUILayout.Window(id, rect, Window, new GUIContent(title, icon));
 		}
 	}
 
@@ -59,13 +59,13 @@ public class gui_friends : MonoBehaviour
 
 	public virtual void DisplayUser(int id, NetworkUser user)
 	{
-		Rect cellRect = (Rect)(object)grid[id];
-		GUI.DrawTexture(cellRect, (Texture)(object)core.gui.textureScoresBorder[0]);
+		Rect cellRect = (Rect)grid[id];
+		GUI.DrawTexture(cellRect, core.gui.textureScoresBorder[0]);
 		GUILayout.BeginArea(cellRect);
-		GUI.DrawTexture(new Rect((float)8, (float)8, (float)64, (float)64), (Texture)(object)user.photo, ScaleMode.ScaleToFit);
-		GUI.Label(new Rect((float)0, (float)70, cellRect.width, (float)25), user.first_name, core.gui.styleScoresName);
-		GUI.Label(new Rect((float)0, (float)80, cellRect.width, (float)25), user.last_name, core.gui.styleScoresName);
-		if (GUI.Button(new Rect((float)3, (float)96, (float)74, (float)25), selectButtonTitle))
+		GUI.DrawTexture(new Rect(8, 8, 64, 64), user.photo, ScaleMode.ScaleToFit);
+		GUI.Label(new Rect(0, 70, cellRect.width, 25), user.first_name, core.gui.styleScoresName);
+		GUI.Label(new Rect(0, 80, cellRect.width, 25), user.last_name, core.gui.styleScoresName);
+		if (GUI.Button(new Rect(3, 96, 74, 25), selectButtonTitle))
 		{
 			display = false;
 			selectedUid = user.uid;
@@ -77,7 +77,7 @@ public class gui_friends : MonoBehaviour
 	{
 		if (grid != null) return;
 		int column = 0;
-		int maxColumn = (int)(rect.width / cellSize.x - (float)2);
+		int maxColumn = (int)(rect.width / cellSize.x - 2);
 		int row = 0;
 		grid = new UnityScript.Lang.Array();
 		for (int i = 0; i < 150; i++)
@@ -87,9 +87,9 @@ public class gui_friends : MonoBehaviour
 				column = 0;
 				row++;
 			}
-			float x = (float)column * cellSize.x + (float)column * (float)margin;
-			float y = (float)row * cellSize.y + (float)row * (float)margin;
-			grid.Add((object)new Rect(x, y, cellSize.x, cellSize.y));
+			float x = column * cellSize.x + column * margin;
+			float y = row * cellSize.y + row * margin;
+			grid.Add(new Rect(x, y, cellSize.x, cellSize.y));
 			column++;
 		}
 	}

@@ -37,7 +37,7 @@ public class gui_gameover : MonoBehaviour
 
 	public gui_gameover()
 	{
-		rect = new Rect((float)0, (float)0, (float)400, (float)350);
+		rect = new Rect(0, 0, 400, 350);
 	}
 
 	public virtual void Display(int id)
@@ -47,55 +47,55 @@ public class gui_gameover : MonoBehaviour
 			bool enabled = GUI.enabled;
 			GUI.enabled = true;
 			title = language.gameover;
-			rect = GUILayout.Window(0, rect, new GUI.WindowFunction(((gui_gameover)this).Window), title, new GUILayoutOption[0]);
+			rect = GUILayout.Window(0, rect, Window, title);
 			GUI.enabled = enabled;
 		}
 	}
 
 	public virtual void Window(int windowID)
 	{
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label(new GUIContent(language.gameover_scores + scores, (Texture)(object)core.gui.textureScores), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
-		GUILayout.Label(new GUIContent(language.gameover_time + time, (Texture)(object)core.gui.textureTime), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+		GUILayout.Label(new GUIContent(language.gameover_scores + scores, core.gui.textureScores), core.gui.styleGameOverLabel);
+		GUILayout.Label(new GUIContent(language.gameover_time + time, core.gui.textureTime), core.gui.styleGameOverLabel);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
-		GUILayout.Label((Texture)(object)core.gui.textureCongratulation, core.gui.styleDialogLabel, new GUILayoutOption[0]);
-		GUILayout.Label(language.gameover_progress, core.gui.styleGameOverLabel, new GUILayoutOption[0]);
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.Label(core.gui.textureCongratulation, core.gui.styleDialogLabel);
+		GUILayout.Label(language.gameover_progress, core.gui.styleGameOverLabel);
+		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
 		if (gold != "0")
 		{
-			GUILayout.Label(new GUIContent(gold, (Texture)(object)core.gui.textureGold), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(gold, core.gui.textureGold), core.gui.styleGameOverLabel);
 		}
 		if (crystals != "0")
 		{
-			GUILayout.Label(new GUIContent(crystals, (Texture)(object)core.gui.textureCrystalSmall), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(crystals, core.gui.textureCrystalSmall), core.gui.styleGameOverLabel);
 		}
 		if ((string)runes[0] != "0")
 		{
-			GUILayout.Label(new GUIContent((string)runes[0], (Texture)(object)core.gui.textureRuneSmall), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent((string)runes[0], core.gui.textureRuneSmall), core.gui.styleGameOverLabel);
 		}
 		if (gems != "0")
 		{
-			GUILayout.Label(new GUIContent(gems, (Texture)(object)core.gui.textureGem), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(gems, core.gui.textureGem), core.gui.styleGameOverLabel);
 		}
 		if (chests != "0")
 		{
-			GUILayout.Label(new GUIContent(chests, (Texture)(object)core.gui.textureChest), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(chests, core.gui.textureChest), core.gui.styleGameOverLabel);
 		}
 		if (barrels != "0")
 		{
-			GUILayout.Label(new GUIContent(barrels, (Texture)(object)core.gui.textureBarrel), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(barrels, core.gui.textureBarrel), core.gui.styleGameOverLabel);
 		}
 		if (idols != "0")
 		{
-			GUILayout.Label(new GUIContent(idols, (Texture)(object)core.gui.texturePremiumItem[4]), core.gui.styleGameOverLabel, new GUILayoutOption[0]);
+			GUILayout.Label(new GUIContent(idols, core.gui.texturePremiumItem[4]), core.gui.styleGameOverLabel);
 		}
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
-		GUILayout.Space((float)25);
-		if (GUILayout.Button(new GUIContent(language.gameover_restart, (Texture)(object)core.gui.textureRestart), new GUILayoutOption[0]))
+		GUILayout.Space(25);
+		if (GUILayout.Button(new GUIContent(language.gameover_restart, core.gui.textureRestart)))
 		{
 			StartCoroutine(core.game.New(false, true));
 			display = false;

@@ -24,7 +24,7 @@ public class gui_help : MonoBehaviour
 
 	public gui_help()
 	{
-		rect = new Rect((float)0, (float)0, (float)500, (float)400);
+		rect = new Rect(0, 0, 500, 400);
 		lastSelected = -1;
 		displayed = new int[3];
 	}
@@ -35,7 +35,7 @@ public class gui_help : MonoBehaviour
 		{
 			title = language.help;
 			icon = core.gui.textureHelp;
-			rect = GUILayout.Window(id, rect, new GUI.WindowFunction(((gui_help)this).Window), title, new GUILayoutOption[0]);
+			rect = GUILayout.Window(id, rect, Window, title);
 		}
 	}
 
@@ -45,45 +45,36 @@ public class gui_help : MonoBehaviour
 
 	public virtual void Window(int windowID)
 	{
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.BeginVertical(new GUIStyle(core.gui.skin.box), new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.BeginVertical(new GUIStyle(core.gui.skin.box));
 		GUILayout.FlexibleSpace();
-		GUILayout.BeginVertical(new GUILayoutOption[0]);
-		GUILayout.Label(language.help_topics[selected], core.gui.styleQuestsTitle, new GUILayoutOption[0]);
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginVertical();
+		GUILayout.Label(language.help_topics[selected], core.gui.styleQuestsTitle);
+		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		GUILayout.Label((Texture)(object)core.gui.textureHelpTopic[selected], new GUILayoutOption[0]);
+		GUILayout.Label(core.gui.textureHelpTopic[selected]);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
-		GUILayout.Label(language.help_descriptions[selected], core.gui.styleDialogLabel, new GUILayoutOption[0]);
+		GUILayout.Label(language.help_descriptions[selected], core.gui.styleDialogLabel);
 		GUILayout.FlexibleSpace();
 		GUILayout.EndVertical();
 		GUILayout.EndVertical();
 		if (lastSelected != selected) textscroll = Vector2.zero;
 		lastSelected = selected;
 		GUILayout.EndHorizontal();
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		if (GUILayout.Button("< " + language.previous, new GUILayoutOption[1]
-		{
-			GUILayout.Width((float)150)
-		}))
+		if (GUILayout.Button("< " + language.previous, GUILayout.Width(150)))
 		{
 			if (selected > 0) selected--;
-			else selected = ((global::System.Array)displayed).Length;
+			else selected = displayed.Length;
 		}
-		if (GUILayout.Button(language.next + " >", new GUILayoutOption[1]
+		if (GUILayout.Button(language.next + " >", GUILayout.Width(150)))
 		{
-			GUILayout.Width((float)150)
-		}))
-		{
-			if (selected < ((global::System.Array)displayed).Length) selected++;
+			if (selected < displayed.Length) selected++;
 			else selected = 0;
 		}
-		if (GUILayout.Button(language.close, new GUILayoutOption[1]
-		{
-			GUILayout.Width((float)180)
-		}))
+		if (GUILayout.Button(language.close, GUILayout.Width(180)))
 		{
 			display = false;
 		}

@@ -25,7 +25,7 @@ public class gui_inventory : MonoBehaviour
 
 	public gui_inventory()
 	{
-		rect = new Rect((float)0, (float)0, (float)520, (float)430);
+		rect = new Rect(0, 0, 520, 430);
 		used = string.Empty;
 	}
 

@@ -22,7 +22,7 @@ public class gui_options : MonoBehaviour
 
 	public gui_options()
 	{
-		rect = new Rect((float)0, (float)0, (float)250, (float)250);
+		rect = new Rect(0, 0, 250, 250);
 		graphics = -1;
 		sound = -1;
 		music = -1;

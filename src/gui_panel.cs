@@ -1,41 +1,41 @@
-#pragma warning disable 109
 using System;
+using UnityEngine;
 
 [Serializable]
-public class gui_panel : UnityEngine.MonoBehaviour
+public class gui_panel : MonoBehaviour
 {
-	public UnityEngine.Rect rect;
-	public UnityEngine.Rect scoresRect;
+	public Rect rect;
+	public Rect scoresRect;
 	private float idolEnergyWidth;
 	public int premiumItem;
 	private bool premiumItemDisable;
 	public gui_panel()
 	{
-		rect = new UnityEngine.Rect((float)0, (float)0, (float)500, (float)70);
-		scoresRect = new UnityEngine.Rect((float)0, (float)0, (float)500, (float)55);
+		rect = new Rect(0, 0, 500, 70);
+		scoresRect = new Rect(0, 0, 500, 55);
 		premiumItem = -1;
 	}
 
 	public virtual void Display()
 	{
-		bool isEnabled = UnityEngine.GUI.enabled;
-		UnityEngine.GUI.DrawTexture(rect, (UnityEngine.Texture)core.gui.texturePanel);
-		UnityEngine.GUILayout.BeginArea(rect);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)58, (float)5, (float)52, (float)31), parameters.PLAYER_GOLD.ToString(), core.gui.styleGold);
+		bool isEnabled = GUI.enabled;
+		GUI.DrawTexture(rect, core.gui.texturePanel);
+		GUILayout.BeginArea(rect);
+		GUI.Label(new Rect(58, 5, 52, 31), parameters.PLAYER_GOLD.ToString(), core.gui.styleGold);
 		if (game.play)
 			DisplayScores();
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)382, (float)5, (float)84, (float)32), language.help, core.gui.stylePremiumButton))
+		if (GUI.Button(new Rect(382, 5, 84, 32), language.help, core.gui.stylePremiumButton))
 			core.gui.help.display = true;
 		// Area-relative coordinates. The width comes from RefreshIdolEnergy.
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)181, (float)47, idolEnergyWidth, (float)((UnityEngine.Texture)core.gui.textureIdolEnergy).height), (UnityEngine.Texture)core.gui.textureIdolEnergy);
-		UnityEngine.GUILayout.EndArea();
+		GUI.DrawTexture(new Rect(181, 47, idolEnergyWidth, core.gui.textureIdolEnergy.height), core.gui.textureIdolEnergy);
+		GUILayout.EndArea();
 	}
 
 	public virtual System.Collections.IEnumerator RefreshIdolEnergy()
 	{
 		// Pixels per energy unit: a 200-pixel texture with GAME_IDOL_MINENERGY 10 gives 20, so
 		// energy 5 fills 100 pixels.
-		float part = ((UnityEngine.Texture)core.gui.textureIdolEnergy).width;
+		float part = core.gui.textureIdolEnergy.width;
 		part /= parameters.GAME_IDOL_MINENERGY;
 		int newWidth = (int)(part * idol.energy);
 		int newEnergy = idol.energy;
@@ -59,13 +59,13 @@ public class gui_panel : UnityEngine.MonoBehaviour
 	public virtual void DisplayScores()
 	{
 		string s = scores.displayed_scores.ToString();
-		bool oldEnabled = UnityEngine.GUI.enabled;
+		bool oldEnabled = GUI.enabled;
 		if (core.gui.focus)
-			UnityEngine.GUI.enabled = false;
-		UnityEngine.GUI.Label(scoresRect, s, core.gui.styleScoresCurrent);
+			GUI.enabled = false;
+		GUI.Label(scoresRect, s, core.gui.styleScoresCurrent);
 		// Restore the previous state so that only the score label is greyed while the GUI has
 		// focus.
-		UnityEngine.GUI.enabled = oldEnabled;
+		GUI.enabled = oldEnabled;
 	}
 
 	public virtual void Main()

@@ -222,7 +222,7 @@ public class network_actions : MonoBehaviour
 		parameters.PLAYER_QUEST_SCORES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_scores", 0);
 		parameters.PLAYER_QUEST_MAXSCORES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_maxscores", 0);
 		parameters.PLAYER_QUEST_RUNES = PlayerPrefs.GetInt(parameters.sapi_uid + "_quest_runes", 0);
-		for (int i = 0; i < ((System.Array)parameters.PLAYER_ARTIFACTS).Length; i++)
+		for (int i = 0; i < parameters.PLAYER_ARTIFACTS.Length; i++)
 		{
 			// Only the presence of the key counts, not its stored value.
 			if (PlayerPrefs.HasKey(parameters.sapi_uid + "_artifact_" + i))
@@ -233,7 +233,7 @@ public class network_actions : MonoBehaviour
 				ActivateArtifact(i);
 			}
 		}
-		for (int j = 0; j < ((System.Array)parameters.PLAYER_TOTEMS).Length; j++)
+		for (int j = 0; j < parameters.PLAYER_TOTEMS.Length; j++)
 		{
 			if (PlayerPrefs.HasKey(parameters.sapi_uid + "_totem_" + j))
 			{
@@ -265,7 +265,7 @@ public class network_actions : MonoBehaviour
 	{
 		// Reset runs first so repeated calls do not append duplicate entries.
 		core.gui.shop.Reset();
-		for (int i = 0; i < ((System.Array)parameters.GAME_ARTIFACTS_PRICES).Length; i++)
+		for (int i = 0; i < parameters.GAME_ARTIFACTS_PRICES.Length; i++)
 		{
 			bool available = false;
 			// An artifact's id is its index in the price table, written as a string.

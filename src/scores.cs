@@ -54,9 +54,9 @@ public class scores : MonoBehaviour{
 
 	public virtual IEnumerator Increase(int new_scores){
 		real_scores += new_scores;
-		// The time bonus is new_scores divided by GAME_TIME_PERSCORE in integer division before
-		// the cast, so 250/100 adds 2 seconds. A value of zero skips the bonus.
-		if(parameters.GAME_TIME_PERSCORE != 0) core.timer.Increase((float)(new_scores / parameters.GAME_TIME_PERSCORE));
+		// The time bonus is new_scores divided by GAME_TIME_PERSCORE in integer division, so
+		// 250/100 adds 2 seconds. A value of zero skips the bonus.
+		if(parameters.GAME_TIME_PERSCORE != 0) core.timer.Increase(new_scores / parameters.GAME_TIME_PERSCORE);
 		// The displayed value counts up frame by frame and is then snapped to the exact total,
 		// since the last step can overshoot.
 		while (displayed_scores < real_scores){
