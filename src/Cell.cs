@@ -65,7 +65,7 @@ public class cell : MonoBehaviour {
 	/// </summary>
 	public virtual void Spawn(GameObject new_item, int new_item_id, bool userGravity) {
 		if (item) return;
-		Vector3 pos = transform.position + new Vector3(0, 0, 0);
+		Vector3 pos = transform.position;
 		// With gravity the item appears 10 units above the cell, and Gravitation drops it into
 		// place.
 		if (userGravity) pos += new Vector3(0, 10, 0);
@@ -89,12 +89,11 @@ public class cell : MonoBehaviour {
 			// Only the colour changes here; the existing alpha is kept, so fades set elsewhere
 			// survive. next_item_id must be a valid index into gemsColors whenever the next item
 			// is not a box.
-			float itempha = renderer.material.color.a;
+			float alpha = renderer.material.color.a;
 			renderer.material.color = core.cells.gemsColors[next_item_id];
-			float pha = itempha;
-			Color item = renderer.material.color;
-			item.a = pha;
-			renderer.material.color = item;
+			Color color = renderer.material.color;
+			color.a = alpha;
+			renderer.material.color = color;
 		}
 	}
 
@@ -118,10 +117,9 @@ public class cell : MonoBehaviour {
 			yield return null;
 		}
 		// The last step can overshoot, so the item is snapped to the cell's exact height.
-		float pos = transform.position.y;
-		Vector3 temp = item_transform.position;
-		temp.y = pos;
-		item_transform.position = temp;
+		Vector3 pos = item_transform.position;
+		pos.y = transform.position.y;
+		item_transform.position = pos;
 	}
 
 	public virtual IEnumerator Rotation() {

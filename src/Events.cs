@@ -32,16 +32,14 @@ public class events : MonoBehaviour {
 	public virtual Array GetResult () {
 		// The previous best is captured before SaveQuests overwrites PLAYER_QUEST_MAXSCORES.
 		int prev_scores = parameters.PLAYER_QUEST_MAXSCORES;
-		int gold = parameters.PLAYER_GOLD;
 		int gems = 0, chests = 0, barrels = 0, idols = 0, max_combo = 0, longstreak_score = 0, scores = 0;
 		int item_type = -1, item_type_combo = 1, used_items_total = 0;
 		int[] runes = new int[5];
 		int gold_spinned = 0, crystals_spinned = 0, runes_earned = 0, gold_earned = 0;
 		int playtime = parameters.GAME_TIMER;
 		int cp_scores = 0;
-		int[] items_prices = parameters.GAME_ITEMS_PRICES;
 		foreach (string myevent in arrEvents) {
-			string[] eventParams = myevent.Split(","[0]);
+			string[] eventParams = myevent.Split(',');
 			switch (eventParams[0]) {
 				case "1":
 					int itemType = int.Parse(eventParams[1]);
@@ -87,12 +85,10 @@ public class events : MonoBehaviour {
 				case "15": break;
 				case "20": break;
 				case "25":
-					int goldspinned = int.Parse(eventParams[1]);
-					gold_spinned += goldspinned;
+					gold_spinned += int.Parse(eventParams[1]);
 					break;
 				case "26":
-					int crystalsspinned = int.Parse(eventParams[1]);
-					crystals_spinned += crystalsspinned;
+					crystals_spinned += int.Parse(eventParams[1]);
 					break;
 			}
 		}
@@ -102,7 +98,7 @@ public class events : MonoBehaviour {
 		string topmessage = CheckScores(cp_scores);
 		// The longest streak is passed as "scores" and the total as "maxscores".
 		Array quests = SaveQuests(gold_earned, gems, chests, barrels, idols, max_combo, longstreak_score, cp_scores, runes_earned);
-		Array saved_runes = (Array)SaveRunes(runes);
+		Array saved_runes = SaveRunes(runes);
 		if (topmessage!=String.Empty) quests.Add("scoresupdated," + prev_scores + "," + cp_scores);
 		quests.Add("scores," + cp_scores);
 		if (gold_spinned > 0) quests.Add("goldspinned," + gold_spinned);
@@ -115,7 +111,6 @@ public class events : MonoBehaviour {
 
 	public virtual string CheckScores(int score) {
 		string topmessage = string.Empty;
-		int best = parameters.PLAYER_QUEST_MAXSCORES;
 		if ((parameters.PLAYER_QUEST_MAXSCORES < score)) topmessage = "top";
 		return topmessage;
 	}
@@ -123,7 +118,6 @@ public class events : MonoBehaviour {
 	public virtual Array SaveQuests(int earnedgold, int gems, int chests, int barrels, int idols, int bonuses, int scores, int maxscores, int runes) {
 		Array quests = new Array();
 		int prize = earnedgold;	
-		Hashtable sprite = new Hashtable ();
 		var i = 0;
 		var quest_task = 0;
 		var CP_games = parameters.PLAYER_QUEST_GAMES;

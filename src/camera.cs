@@ -42,7 +42,6 @@ public class camera : MonoBehaviour
 	
     public virtual IEnumerator Load () 
 	{
-		var normalModeFOV = (int) this.GetComponent<Camera>().fieldOfView;
 		animations.Play("start", 1.5f);
 		yield return new WaitForSeconds(1);
 		// Touch control starts one second into the start animation, before the 1.5× animation has

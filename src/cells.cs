@@ -173,11 +173,8 @@ public class cells : MonoBehaviour
         if (cellComponent.next_item_id != -1 && !cellComponent.next_is_item)
             id = cellComponent.next_item_id;
         
-        bool f = true;
-        // On the first fill the last argument to Spawn is false; on later spawns it is true.
-        if (spawnFirstTime)
-        	f = false;
-        cellComponent.Spawn(gems[id], id, f);
+        // On the first fill the gems appear in place; on later spawns they fall.
+        cellComponent.Spawn(gems[id], id, !spawnFirstTime);
     }
 
     public void SpawnItemAtCell (GameObject cell)
@@ -207,9 +204,7 @@ public class cells : MonoBehaviour
         cellComponent.next_is_item = GetItemChance();
         if (cellComponent.next_is_item)
         {
-            int id2 = core.RandomRange(items.Length);
-
-            cellComponent.next_item_id = id2;
+            cellComponent.next_item_id = core.RandomRange(items.Length);
         }
         else
         {

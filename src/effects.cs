@@ -129,9 +129,8 @@ using System.Collections;
             scorefx.transform.LookAt(Camera.main.transform);
             scorefx.transform.Rotate(0, 180, 0);
 
-            var temp=up;
             var vector=scorefx.transform.position;
-            vector.y=temp;
+            vector.y=up;
             scorefx.transform.position=vector;
 
             // Fade only during the last unit of the rise, losing 2 alpha per second. The object is
@@ -200,42 +199,42 @@ using System.Collections;
     {
         // Spawned one unit above the given position. The other special-item effects below use the
         // same offset.
-        var fx=(GameObject)Instantiate(chestfx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(chestfx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void BlastFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(blastfx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(blastfx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void NewWallFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(newallfx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(newallfx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void UnfrozeFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(unfrozefx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(unfrozefx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void RopeFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(ropefx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(ropefx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void HammerFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(hammerfx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(hammerfx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void RuneFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(runefx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(runefx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
     public void RestartFX(Vector3 pos)
     {
-        var fx=(GameObject)Instantiate(restartfx,pos+new Vector3(0,1,0), Quaternion.identity);
+        Instantiate(restartfx,pos+new Vector3(0,1,0), Quaternion.identity);
     }
 
 }

@@ -80,8 +80,9 @@ public class game : MonoBehaviour {
 		GameObject combination = core.cells.CombinationsExists();
 		bool idol = global::idol.canUse;
 		
-		// While the timer is under 5, the round cannot end; the timer ends it soon after.
-		ignoregameover = !(timer.time >= 5);
+		// In the last tooSmallTime seconds the round cannot end here; the timer ends it soon
+		// after.
+		ignoregameover = timer.time < timer.tooSmallTime;
 		
 		if (!ignoregameover)
 		if (!rareitem && !combination && !idol) {

@@ -143,7 +143,6 @@ public class gui : MonoBehaviour
 		public virtual void Enable()
 		{
 			this.disable = false;
-			return;
 		}
 
 		/// <summary>
@@ -152,7 +151,6 @@ public class gui : MonoBehaviour
 		public virtual void Disable()
 		{
 			this.disable = true;
-			return;
 		}
 
 		/// <summary>
@@ -179,7 +177,6 @@ public class gui : MonoBehaviour
 			this.help = ((gui_help) this.gameObject.AddComponent("gui_help"));
 			this.totem = ((gui_totem) this.gameObject.AddComponent("gui_totem"));
 			this.OnResolutionChange();
-			return;
 		}
 
 		/// <summary>
@@ -197,7 +194,6 @@ public class gui : MonoBehaviour
 			}
 			this.payment = ((gui_payment) this.gameObject.AddComponent("gui_payment"));
 			this.OnResolutionChange();
-			return;
 		}
 
 		/// <summary>
@@ -263,7 +259,6 @@ public class gui : MonoBehaviour
 				this.OnResolutionChange();
 			}
 			this.lastScreenWidth = Screen.width;
-			return;
 		}
 
 		/// <summary>
@@ -285,7 +280,6 @@ public class gui : MonoBehaviour
 			{
 				this.payment.display = false;
 			}
-			return;
 		}
 
 		/// <summary>
@@ -351,7 +345,6 @@ public class gui : MonoBehaviour
 			this.dialogs.messageBackgroundRect.x = (this.dialogs.messageBackgroundRect.x + 2);
 			this.dialogs.messageBackgroundRect.y = (this.dialogs.messageBackgroundRect.y + 2);
 			this.rectCredits.y = (Screen.height - this.rectCredits.height);
-			return;
 		}
 
 		/// <summary>
@@ -385,7 +378,6 @@ public class gui : MonoBehaviour
 		public virtual void Print(string msg)
 		{
 			this.console.log = this.console.log + msg + "\n";
-			return;
 		}
 
 		/// <summary>
@@ -462,7 +454,6 @@ public class gui : MonoBehaviour
 		public virtual void LoadText(string text)
 		{
 			this.loadText = text;
-			return;
 		}
 
 		/// <summary>
@@ -473,7 +464,6 @@ public class gui : MonoBehaviour
 			this.load = false;
 			this.dialogs.display = false;
 			this.loadText = string.Empty;
-			return;
 		}
 
 		/// <summary>
@@ -483,6 +473,5 @@ public class gui : MonoBehaviour
 		{
 			this.dialogs.message = msg;
 			this.dialogs.messageDelayer = this.dialogs.messageDelay;
-			return;
 		}
 }

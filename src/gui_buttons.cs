@@ -28,8 +28,7 @@ public class gui_buttons : MonoBehaviour
 	{
 		if (sounds.@on && !sounds.disable)
 		{
-			Texture2D texture = core.gui.textureSound;
-			if (GUI.Button(this.btn100Rect, texture, core.gui.styleButtonBig))
+			if (GUI.Button(this.btn100Rect, core.gui.textureSound, core.gui.styleButtonBig))
 			{
 				core.sounds.Off();
 				core.options.SaveSound();
@@ -37,8 +36,7 @@ public class gui_buttons : MonoBehaviour
 		}
 		else
 		{
-			Texture2D texture2 = core.gui.textureSoundOff;
-			if (GUI.Button(this.btn100Rect, texture2, core.gui.styleButtonBig))
+			if (GUI.Button(this.btn100Rect, core.gui.textureSoundOff, core.gui.styleButtonBig))
 			{
 				core.sounds.On();
 				core.sounds.WindowSound();
@@ -52,12 +50,12 @@ public class gui_buttons : MonoBehaviour
 		{
 			GUI.enabled = true;
 		}
-		Texture2D texture3 = core.gui.texturePause;
+		Texture2D texture = core.gui.texturePause;
 		if (timer.pause)
 		{
-			texture3 = core.gui.texturePlay;
+			texture = core.gui.texturePlay;
 		}
-		if (GUI.Button(this.btn101Rect, texture3, core.gui.styleButtonBig))
+		if (GUI.Button(this.btn101Rect, texture, core.gui.styleButtonBig))
 		{
 			core.timer.Pause();
 			// Pausing disables the HUD and closes windows. Resuming enables it again.

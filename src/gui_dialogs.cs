@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -65,18 +64,12 @@ public class gui_dialogs : MonoBehaviour
 		if (yesno)
 		{
 			GUILayout.BeginHorizontal();
-			Texture2D confirmTexture = core.gui.textureConfirm;
-			Texture2D cancelTexture = core.gui.textureCancel;
-			string yesText = language.yes;
-			if (okcancel) yesText = language.ok;
-			if (GUILayout.Button(confirmTexture))
+			if (GUILayout.Button(core.gui.textureConfirm))
 			{
 				answer = true;
 				display = false;
 			}
-			string noText = language.no;
-			if (okcancel) noText = language.cancel;
-			if (GUILayout.Button(cancelTexture))
+			if (GUILayout.Button(core.gui.textureCancel))
 			{
 				answer = false;
 				display = false;
@@ -114,7 +107,6 @@ public class gui_dialogs : MonoBehaviour
 		yesno = false;
 		okcancel = false;
 		ok = false;
-		yesno = false;
 		thanks = false;
 		picture = null;
 		rect.height = 150;

@@ -18,7 +18,6 @@ public class gui_panel : MonoBehaviour
 
 	public virtual void Display()
 	{
-		bool isEnabled = GUI.enabled;
 		GUI.DrawTexture(rect, core.gui.texturePanel);
 		GUILayout.BeginArea(rect);
 		GUI.Label(new Rect(58, 5, 52, 31), parameters.PLAYER_GOLD.ToString(), core.gui.styleGold);

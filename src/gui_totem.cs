@@ -46,9 +46,6 @@ public class gui_totem : MonoBehaviour
 
 	virtual public void Window(int windowID)
 	{
-		// typeof never returns null, so this check never returns early.
-		if (typeof(totem) == null) return;
-
 		// Bonus given by this totem
 		GUILayout.Label(language.totem_bonus + parameters.GAME_TOTEMS_BONUSES[target.id], core.gui.styleDialogLabel);
 			

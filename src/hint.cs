@@ -75,11 +75,6 @@ public class hint : MonoBehaviour {
 		if (combination) StartCoroutine(core.hint.SetTarget(combination, false));
 	}
 	
-	//constructor
-	public hint() {
-		delay = 5f;
-	}
-	
 	public virtual void Main() {}
 	
 }

@@ -267,9 +267,8 @@ public class network_actions : MonoBehaviour
 		core.gui.shop.Reset();
 		for (int i = 0; i < parameters.GAME_ARTIFACTS_PRICES.Length; i++)
 		{
-			bool available = false;
 			// An artifact's id is its index in the price table, written as a string.
-			Artifact item = new Artifact(i.ToString(), parameters.GAME_ARTIFACTS_PRICES[i].ToString(), available, string.Empty);
+			Artifact item = new Artifact(i.ToString(), parameters.GAME_ARTIFACTS_PRICES[i].ToString(), false, string.Empty);
 			core.gui.shop.artifacts.Add(item);
 		}
 	}

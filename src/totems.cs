@@ -19,7 +19,7 @@ public class totems : MonoBehaviour
 
 	public virtual int GetTotemByScore()
 	{
-		return default(int);
+		return 0;
 	}
 
 	public virtual void Reset()
