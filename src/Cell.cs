@@ -215,7 +215,7 @@ public class cell : MonoBehaviour {
 		// Affects every other cell closer than GAME_BARREL_POWER; a distance equal to the power is
 		// outside the blast. Frozen neighbours only thaw and keep their item, and the others are
 		// activated in gems-only mode so barrels do not chain.
-		foreach (GameObject target in cells.gt) {
+		foreach (GameObject target in cells.cellsObjects) {
 			if (target) {
 				script = (cell)target.GetComponent("cell");
 				if (target!=gameObject && !(Vector3.Distance(target.transform.position,transform.position)>=parameters.GAME_BARREL_POWER)) {

@@ -18,10 +18,10 @@ public class cells : MonoBehaviour
     public GameObject stone;
     public GameObject ice;
     
-    public static GameObject[] gt;
+    public static GameObject[] cellsObjects;
     /// <summary>
-    /// Filled in the order of gt during Load; CombinationsExists assumes index i of these lists
-    /// belongs to gt[i].
+    /// Filled in the order of cellsObjects during Load; CombinationsExists assumes index i of these
+    /// lists belongs to cellsObjects[i].
     /// </summary>
     public static UnityScript.Lang.Array cellsComponents = new UnityScript.Lang.Array();
     public static UnityScript.Lang.Array cellsTransforms = new UnityScript.Lang.Array();
@@ -49,16 +49,16 @@ public class cells : MonoBehaviour
     public IEnumerator Load ()
     {
         // get all available cells
-        gt = GameObject.FindGameObjectsWithTag("Cell");
+        cellsObjects = GameObject.FindGameObjectsWithTag("Cell");
         
         // update cells components and transforms
-        for (int a = 0; a < gt.Length; a++)
+        for (int a = 0; a < cellsObjects.Length; a++)
         {
             // Caching avoids GetComponent calls in the nested loop of CombinationsExists. Load
-            // only adds to these lists, so running it twice would put gt and the lists out of
-            // step.
-            cellsComponents.Add(gt[a].GetComponent<cell>());
-            cellsTransforms.Add(gt[a].transform);
+            // only adds to these lists, so running it twice would put cellsObjects and the lists out
+            // of step.
+            cellsComponents.Add(cellsObjects[a].GetComponent<cell>());
+            cellsTransforms.Add(cellsObjects[a].transform);
         }
         
         yield return null;
@@ -103,7 +103,7 @@ public class cells : MonoBehaviour
     {
 		spawnFirstTime = true;
         // reset all cells
-        foreach (GameObject x in gt)
+        foreach (GameObject x in cellsObjects)
         {
             x.GetComponent<cell>().Reset();
         }
@@ -112,7 +112,7 @@ public class cells : MonoBehaviour
 
     public void SpawnNewItems ()
     {
-        foreach (GameObject x in gt)
+        foreach (GameObject x in cellsObjects)
         {
 			var c = x.GetComponent<cell>();
             // Only cells that are not walls and are empty receive something new.
@@ -141,7 +141,7 @@ public class cells : MonoBehaviour
     
     public void SpawnNewGems ()
     {
-        foreach (GameObject x in gt)
+        foreach (GameObject x in cellsObjects)
         {
             var c = x.GetComponent<cell>();
             if (!c.CheckWall() && !c.item)
@@ -220,12 +220,12 @@ public class cells : MonoBehaviour
     /// </summary>
     public IEnumerator CheckCells (GameObject cell)
     {
-        var cellManager = cell.GetComponent<cell>();
+        var cellComponent = cell.GetComponent<cell>();
 
         if (GetCellItemId(cell) < 0)
         {
             // if item is frozen
-            if (cellManager.frozen)
+            if (cellComponent.frozen)
             {
 				if(core.premium.CanUseTorch())
 			    {
@@ -237,7 +237,7 @@ public class cells : MonoBehaviour
             }
             // if item is stone
             else
-            if (cellManager.IsStone())
+            if (cellComponent.IsStone())
             {
 				if(core.premium.CanUseHammer())
 			    {
@@ -251,7 +251,7 @@ public class cells : MonoBehaviour
             {
                 // update selected cells
                 selectedCells.Add(cell);
-                cellManager.Select();
+                cellComponent.Select();
             }
         }
         // if item is gem
@@ -282,7 +282,7 @@ public class cells : MonoBehaviour
         Vector3 v = cell.transform.position;
 
         // get next cells
-        foreach (GameObject x in gt)
+        foreach (GameObject x in cellsObjects)
         {
             var c = x.GetComponent<cell>();
 
@@ -426,7 +426,7 @@ public class cells : MonoBehaviour
 
         int val;
         
-        for (int i = 0; i < gt.Length; i ++)
+        for (int i = 0; i < cellsObjects.Length; i ++)
         {
             cell comp = (cell)cellsComponents[i];
             Transform transf = (Transform)cellsTransforms[i];
@@ -437,7 +437,7 @@ public class cells : MonoBehaviour
             
             x = transf.position;
             // Starting at i+1 checks each pair once.
-            for (int i2 = i+1; i2 < gt.Length; i2 ++)
+            for (int i2 = i+1; i2 < cellsObjects.Length; i2 ++)
             {
                 cell comp2 = (cell)cellsComponents[i2];
                 Transform transf2 = (Transform)cellsTransforms[i2];
@@ -465,7 +465,7 @@ public class cells : MonoBehaviour
 	/// </summary>
 	public GameObject ItemsExists()
 	{
-        foreach (GameObject x in gt)
+        foreach (GameObject x in cellsObjects)
         {
             cell c = x.GetComponent<cell>();
 

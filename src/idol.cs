@@ -126,15 +126,15 @@ public class idol : MonoBehaviour {
 		// Each cell has a 50 percent chance per pass; passes repeat until GAME_IDOL_MAXITEMS cells
 		// are replaced, so a cell can be picked more than once.
 		for (reseted=0; reseted<parameters.GAME_IDOL_MAXITEMS; ){
-			foreach(GameObject x in cells.gt){
+			foreach(GameObject x in cells.cellsObjects){
 				// Stops mid-pass once the limit is reached.
 				if (reseted+1 > parameters.GAME_IDOL_MAXITEMS) break;
-				cell cellManager = (cell)x.GetComponent("cell");
+				cell cellComponent = (cell)x.GetComponent("cell");
 			
 				if (core.RandomChance(50, 0)){
 					reseted++;
 
-					cellManager.Activate(true);
+					cellComponent.Activate(true);
 					
 					// One frame per replaced gem lets the activation show before the new gem
 					// spawns.

@@ -6,7 +6,7 @@ using UnityScript.Lang;
 [Serializable]
 public class network_actions : MonoBehaviour
 {
-	private bool firsttime_geplayerinfo;
+	private bool firsttime_getplayerinfo;
 
 	[NonSerialized]
 	public static bool refresh_users_scores;
@@ -40,7 +40,7 @@ public class network_actions : MonoBehaviour
 
 	public network_actions()
 	{
-		firsttime_geplayerinfo = true;
+		firsttime_getplayerinfo = true;
 	}
 
 	public virtual System.Collections.IEnumerator SaveGame()
@@ -242,12 +242,12 @@ public class network_actions : MonoBehaviour
 		}
 		// Only the first call on this instance can flag a first game, and only when no login has
 		// been recorded.
-		if (firsttime_geplayerinfo && parameters.PLAYER_LOGINS == 0)
+		if (firsttime_getplayerinfo && parameters.PLAYER_LOGINS == 0)
 		{
 			parameters.PLAYER_FIRSTGAME = true;
 			print("First game");
 		}
-		firsttime_geplayerinfo = false;
+		firsttime_getplayerinfo = false;
 		OnProfileUpdate();
 	}
 

@@ -169,21 +169,21 @@ public class parameters : MonoBehaviour
 		{
 			return null;
 		}
-		var space = ",";
+		var comma = ",";
 		var count = 0;
-		if (id == 0 && text.Substring(0,1) == space) return "0";
+		if (id == 0 && text.Substring(0,1) == comma) return "0";
 		for (var i = 0; i < text.Length; i++) 
 		{
 			// The count goes up on each comma, so field id starts right after comma number id;
 			// field 0 starts at the first character.
-			if (text.Substring(i,1) == space) count ++;
+			if (text.Substring(i,1) == comma) count ++;
 			if (count == id) 
 			{
 				if (id != 0) 
 				{
 					// Steps past the comma so the field starts on its first character.
 					i ++;
-					if (text.Length > i && text.Substring(i,1) == space) 
+					if (text.Length > i && text.Substring(i,1) == comma) 
 					{
 						return "0";
 					}
@@ -192,7 +192,7 @@ public class parameters : MonoBehaviour
 				for (; j < text.Length; j++) 
 				{
 					// The field ends at the next comma or at the end of the text.
-					if (text.Substring(j,1) == space) break;
+					if (text.Substring(j,1) == comma) break;
 				}
 				if (i + (j - i) - 1 < text.Length) return text.Substring(i,j - i);
 			}
@@ -208,15 +208,15 @@ public class parameters : MonoBehaviour
 	{
 		var substr = string.Empty;
 		var id = 0;
-		var arrray = new UnityScript.Lang.Array();
+		var array = new UnityScript.Lang.Array();
 		for (substr = Arg(str, id); !string.IsNullOrEmpty(substr); id ++, substr = Arg(str, id)) 
 		{
 			if (!string.IsNullOrEmpty(substr) && substr != string.Empty) 
 			{
 				// With integer set, int.Parse throws on any field that is not a whole number.
-				if (integer) arrray.Add(int.Parse(substr)); else arrray.Add(substr);
+				if (integer) array.Add(int.Parse(substr)); else array.Add(substr);
 			}
 		}
-		return arrray;
+		return array;
 	}
 }

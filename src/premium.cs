@@ -84,9 +84,9 @@ public class premium : MonoBehaviour{
 		// describing the same object.
 		var target1 = ropeTarget.GetComponent("cell") as cell;
 		var target2 = target.GetComponent("cell") as cell;
-		var tempJunk1 = target1.item;
-		var tempJunk2 = target1.item_transform;
-		var tempJunk3 = target1.item_id;
+		var item1 = target1.item;
+		var item1_transform = target1.item_transform;
+		var item1_id = target1.item_id;
 		target1.item = target2.item;
 		// Only x and z follow the new cell. y is kept so the item stays at its own height.
 		var position1 = target1.item.transform.position;
@@ -97,13 +97,13 @@ public class premium : MonoBehaviour{
 		target1.item_id = target2.item_id;
 		core.effects.RopeFX(ropeTarget.transform.position);
 		if (core.Sound()) core.sounds.RopeSound();
-		target2.item = tempJunk1;
+		target2.item = item1;
 		var position2 = target2.item.transform.position;
 		position2.x = target.transform.position.x;
 		position2.z = target.transform.position.z;
 		target2.item.transform.position = position2;
-		target2.item_transform = tempJunk2;
-		target2.item_id = tempJunk3;
+		target2.item_transform = item1_transform;
+		target2.item_id = item1_id;
 		core.effects.RopeFX(target.transform.position);
 		target1.Unselect();
 		target2.Unselect();
@@ -118,8 +118,8 @@ public class premium : MonoBehaviour{
 	public virtual IEnumerator UseWand(GameObject target){
 		int item_id = target.GetComponent<cell>().item_id;
 		if (item_id < 0) yield break;
-		for(int x=0;x<cells.gt.Length;x++){
-			var cell = cells.gt[x].GetComponent<global::cell>();
+		for(int x=0;x<cells.cellsObjects.Length;x++){
+			var cell = cells.cellsObjects[x].GetComponent<global::cell>();
 			if(cell.item_id == item_id) cell.Activate(true);
 		}
 		if (core.Sound()) core.sounds.WandSound();

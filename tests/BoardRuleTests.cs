@@ -30,7 +30,7 @@ public class BoardRuleTests
 		{
 			Game.Start();
 			Game.Do("wait 1");
-			cell[] board = cells.gt.Select(g => g.GetComponent<cell>()).ToArray();
+			cell[] board = cells.cellsObjects.Select(g => g.GetComponent<cell>()).ToArray();
 			for (int i = 0; i < board.Length; i++) board[i].item_id = 10 + i;
 			foreach (string name in new[] { "a1", "a2", "b3", "c2", "d3" }) Game.Cell(name).item_id = 5;
 			Game.Cell("b2").item = (GameObject)Object.Instantiate(core.cells.items[6]);

@@ -61,7 +61,7 @@ public class BoardTests
 			Assert.True(box.IsChest() || box.IsStone());
 
 			cell barrel = Take("Barrel");
-			cell[] near = cells.gt.Select(g => g.GetComponent<cell>()).Where(c => Vector3.Distance(c.transform.position, barrel.transform.position) < parameters.GAME_BARREL_POWER).ToArray();
+			cell[] near = cells.cellsObjects.Select(g => g.GetComponent<cell>()).Where(c => Vector3.Distance(c.transform.position, barrel.transform.position) < parameters.GAME_BARREL_POWER).ToArray();
 			GameObject[] blasted = near.Select(c => c.item).ToArray();
 			GameObject far = Game.Find(c => Vector3.Distance(c.transform.position, barrel.transform.position) >= parameters.GAME_BARREL_POWER && !c.IsWall()).item;
 			Game.Do("click " + barrel.name, "wait 1");

@@ -30,13 +30,13 @@ public class CallTests
 		{
 			Game.Start();
 			Game.Do("wait 1", "click a4", "wait 10");
-			GameObject[] board = cells.gt.Select(g => g.GetComponent<cell>().item).ToArray();
+			GameObject[] board = cells.cellsObjects.Select(g => g.GetComponent<cell>().item).ToArray();
 			core.duel.New(7, 123);
 			Game.Do("wait 1");
 			Assert.Equal(0, scores.real_scores);
 			Assert.Equal(parameters.GAME_TIMER - 0.4f, timer.time, 1);
 			Assert.All(board, item => Assert.False(item));
-			Assert.All(cells.gt, g => Assert.True(g.GetComponent<cell>().item));
+			Assert.All(cells.cellsObjects, g => Assert.True(g.GetComponent<cell>().item));
 
 			FieldInfo id = typeof(duel).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic);
 			core.duel.Cancel(8);
@@ -73,11 +73,11 @@ public class CallTests
 			Assert.Equal(3, parameters.PLAYER_CRYSTALS);
 
 			int colour = Game.Cell("d4").item_id;
-			GameObject[] sameColour = cells.gt.Select(g => g.GetComponent<cell>()).Where(c => c.item_id == colour).Select(c => c.item).ToArray();
+			GameObject[] sameColour = cells.cellsObjects.Select(g => g.GetComponent<cell>()).Where(c => c.item_id == colour).Select(c => c.item).ToArray();
 			core.premium.StartCoroutine(core.premium.UseWand(Game.Cell("d4").gameObject));
 			Game.Do("wait 0.1");
 			Assert.All(sameColour, item => Assert.False(item));
-			Assert.All(cells.gt, g => Assert.True(g.GetComponent<cell>().item));
+			Assert.All(cells.cellsObjects, g => Assert.True(g.GetComponent<cell>().item));
 			Assert.Equal(2, parameters.PLAYER_CRYSTALS);
 
 			float time = timer.time;

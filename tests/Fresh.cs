@@ -80,7 +80,7 @@ static class Game
 	public static cell Cell(string name) { return GameObject.Find(name).GetComponent<cell>(); }
 
 	/// <summary>The first cell of the board, a1 to g7 column by column, that matches.</summary>
-	public static cell Find(Func<cell, bool> match) { return cells.gt.Select(g => g.GetComponent<cell>()).FirstOrDefault(match); }
+	public static cell Find(Func<cell, bool> match) { return cells.cellsObjects.Select(g => g.GetComponent<cell>()).FirstOrDefault(match); }
 
 	public static void Check() { Assert.True(Engine.errors == 0, "The game threw:\n" + errors); }
 }

@@ -109,7 +109,7 @@ public class RoundTests
 		Game.Start();
 		Game.Do("wait 1");
 		timer.time = left;
-		for (int i = 0; i < cells.gt.Length; i++) cells.gt[i].GetComponent<cell>().item_id = 10 + i;
+		for (int i = 0; i < cells.cellsObjects.Length; i++) cells.cellsObjects[i].GetComponent<cell>().item_id = 10 + i;
 		core.game.StartCoroutine(core.game.IsOver());
 	}
 
