@@ -144,11 +144,11 @@ public class core : MonoBehaviour
 	/// </summary>
 	public static bool RandomChance (int chance, int parametertype)
 	{
-		float randomChance = Random.Range(0,100);
+		int randomChance = Random.Range(0,100);
 		if (randomChance < chance) 
 		{
 			// A parametertype of 0 means the roll is not reported to events.
-			if (parametertype != 0) events.AddRandomChance((int)randomChance, parametertype); 
+			if (parametertype != 0) events.AddRandomChance(randomChance, parametertype); 
 			return true;
 		}
 		return false;

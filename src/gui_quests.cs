@@ -79,9 +79,7 @@ public class gui_quests : MonoBehaviour
 	// Display each quest
 	virtual public void QuestDisplay(Array quest)
 	{
-		// My goods
-		int level = (int)quest[0];
-		string challenge = (string)quest[1];
+		// The entry's fields, in the order Add stores them
 		string userresult = (string)quest[2];
 		// Progress is kept as a string in the entry and parsed again here; it must be an integer,
 		// or int.Parse throws.
@@ -100,12 +98,6 @@ public class gui_quests : MonoBehaviour
 		GUILayout.BeginVertical ();
 		GUILayout.BeginHorizontal ();
 		GUILayout.Label(name, core.gui.styleQuestsTitle);
-
-		// Echec ou victoire pour ce quest ?
-		int last = (int)stages[stages.length - 1];
-		if (score >= last)
-		{
-		}
 		GUILayout.EndHorizontal();
 
 		// Stages
